@@ -38,6 +38,7 @@ namespace Avatar
             dgvMain.EditingControlShowing += dgvMain_EditingControlShowing;
             dgvMain.RowPostPaint += dgvMain_RowPostPaint;
             dgvDetail.CellMouseUp += dgvDetail_CellMouseUp;
+            dgvDetail.MouseUp += dgvDetail_MouseUp;
             dgvDetail.CellValueChanged += dgvDetail_CellValueChanged;
             dgvDetail.ColumnDisplayIndexChanged += dgvDetail_ColumnDisplayIndexChanged;
             dgvDetail.ColumnWidthChanged += dgvDetail_ColumnWidthChanged;

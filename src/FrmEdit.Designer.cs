@@ -778,6 +778,7 @@ namespace Avatar
             this.layoutControlItem23.Spacing = new DevExpress.XtraLayout.Utils.Padding(4, 4, 4, 4);
             this.layoutControlItem23.Text = "收费方案";
             this.layoutControlItem23.TextSize = new System.Drawing.Size(64, 18);
+            this.layoutControlItem23.DoubleClick += new System.EventHandler(this.itemItem_DoubleClick);
             // 
             // layoutControlItem12
             // 
@@ -907,7 +908,7 @@ namespace Avatar
             this.itemReceiptDate.Spacing = new DevExpress.XtraLayout.Utils.Padding(4, 4, 4, 4);
             this.itemReceiptDate.Text = "开单日期";
             this.itemReceiptDate.TextSize = new System.Drawing.Size(64, 18);
-            this.itemReceiptDate.Click += new System.EventHandler(this.itemReceiptDate_DoubleClick);
+            this.itemReceiptDate.DoubleClick += new System.EventHandler(this.itemReceiptDate_DoubleClick);
             // 
             // itemStatus
             // 
