@@ -138,12 +138,11 @@ namespace Avatar
 
         /// <summary>
         /// 保存学生 (SQL text adding the Student fields to tb_Student unless a student of that Grade
-        /// and StudentName is there; empty when there is no student name)
+        /// and StudentName is there)
         /// </summary>
         public static StringBuilder AddStudent()
         {
             StringBuilder fSQL = new StringBuilder();
-            if (string.IsNullOrEmpty(Student.StudentName)) return fSQL;
             fSQL.Append(" insert into tb_Student (Grade, StudentName, StudentPhone, StudentAddress, NewOld) ");
             fSQL.Append(" select '" + SqlText(Student.Grade) + "','");
             fSQL.Append(SqlText(Student.StudentName) + "','");
