@@ -782,7 +782,13 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemSpinEdit : RepositoryItemTextEdit
     {
         internal RepositoryItemSpinEdit(Control owner) : base(owner) { }
-        public bool IsFloatValue { get; set; } = true;
+        private bool isFloatValue = true;
+        /// <summary>False shows and takes whole numbers only.</summary>
+        public bool IsFloatValue
+        {
+            get => isFloatValue;
+            set { isFloatValue = value; if (OwnerEdit is NumericUpDown spin) spin.DecimalPlaces = value ? 2 : 0; }
+        }
     }
 
     /// <summary>CheckEdit settings; Caption is the check box's text.</summary>

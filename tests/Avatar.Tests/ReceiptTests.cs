@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Avatar.Tests
+{
+    /// <summary>Receipts entered in 新增单据, listed and edited in 开单记录, and made in 批量开单.</summary>
+    public class ReceiptTests
+    {
+        static DataTable Query(string sql)
+        {
+            return DBHelper.GetDataTable(new StringBuilder(sql));
+        }
+
+        /// <summary>A fee plan of two lines whose total has decimals: 1200.5 + 35.25 = 1235.75.</summary>
+        static void AddTwoLinePlan()
+        {
+            Assert.True(DBHelper.Insert(new StringBuilder(
+                " insert into tb_ItemMain (Id, Content) values ('p2', '两项方案');" +
+                " insert into tb_ItemDetail (Id, [Index], Item, Unit, Price) values ('p2', 1, '学费', '学期', 1200.5), ('p2', 2, '餐费', '月', 35.25);")));
+        }
+
+        static void SelectItem(ComboBoxEdit cbb, string text)
+        {
+            for (int i = 0; i < cbb.Properties.Items.Count; i++)
+                if (Convert.ToString(cbb.Properties.Items[i]) == text) cbb.SelectedIndex = i;
+            Assert.Equal(text, cbb.Text);
+        }
+
+        /// <summary>Fills FrmEdit for a new student of 一年级一班 on the two-line plan and clicks 开单.</summary>
+        static void EnterReceipt(string studentName)
+        {
+            var frm = FrmEdit.Instance;
+            SelectItem(Ui.Field<ComboBoxEdit>(frm, "cbbGrade"), "一年级一班");
+            Ui.Field<GridLookUpEdit>(frm, "cbbStudentName").Text = studentName;
+            Ui.Field<TextEdit>(frm, "txtStudentPhone").Text = "13900000000";
+            SelectItem(Ui.Field<ComboBoxEdit>(frm, "cbbItemMain"), "两项方案");
+            Ui.Field<SimpleButton>(frm, "btnAdd").PerformClick();
+        }
+
+        [Fact]
+        public void NewReceiptIsSavedWithItsLinesAmountsAndNumber()
+        {
+            Ui.Reset();
+            AddTwoLinePlan();
+            var main = Ui.OpenMain();
+            string shown = Ui.Run(() => FrmEdit.Instance.lblReceiptNo.Text);
+            Ui.Run(() => EnterReceipt("周小新"));
+
+            Assert.Equal(new[] { "提示" }, Ui.Dialogs);
+            DataTable receipt = Query("select * from tb_ReceiptMain");
+            Assert.Equal(1, receipt.Rows.Count);
+            DataRow r = receipt.Rows[0];
+            Assert.Equal(shown, r["ReceiptNo"].ToString());
+            Assert.Equal(1235.75m, Convert.ToDecimal(r["Total"]));
+            Assert.Equal(1235.75m, Convert.ToDecimal(r["ActualTotal"]));
+            Assert.Equal("壹仟贰佰叁拾伍元柒角伍分", r["TotalBig"].ToString());
+            Assert.Equal("1|2|3|5|7|5|0", string.Join("|", new[] { "Total4", "Total3", "Total2", "Total1", "Total_1", "Total_2", "Total_3" }.Select(c => r[c].ToString())));
+            Assert.Equal("", r["Total5"].ToString());
+            Assert.Equal("admin", r["Creator"].ToString());
+
+            DataTable lines = Query("select * from tb_ReceiptDetail order by [Index]");
+            Assert.Equal(new[] { "学费", "餐费" }, lines.Rows.Cast<DataRow>().Select(l => l["Item"].ToString()));
+            Assert.All(lines.Rows.Cast<DataRow>(), l => Assert.Equal(r["Id"].ToString(), l["Id"].ToString()));
+            Assert.Equal(35.25m, Convert.ToDecimal(lines.Rows[1]["SubTotal"]));
+
+            // The student is kept, and the next number shown is the following serial.
+            Assert.Equal(1, Query("select * from tb_Student where StudentName = '周小新' and Grade = '一年级一班'").Rows.Count);
+            string next = Ui.Run(() => FrmEdit.Instance.lblReceiptNo.Text);
+            Assert.Equal(long.Parse(shown.Substring(2)) + 1, long.Parse(next.Substring(2)));
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void SavedReceiptIsListedAndEditedThroughTheList()
+        {
+            Ui.Reset("cashier");
+            AddTwoLinePlan();
+            var main = Ui.OpenMain();
+            Ui.Run(() => EnterReceipt("吴小改"));
+
+            var list = Ui.Run(() => Ui.Field<DataGridView>(FrmList.Instance, "dgvList"));
+            Assert.Equal("吴小改", Ui.Run(() => DgvHelper.GetString(list, 0, "StudentName")));
+
+            // Edit: the list opens the receipt in 新增单据, 修改 saves the change.
+            Ui.Run(() =>
+            {
+                list.CurrentCell = list.Rows[0].Cells["StudentName"];
+                Ui.Call(FrmList.Instance, "btnEdit_Click", list, EventArgs.Empty);
+            });
+            var frm = FrmEdit.Instance;
+            Assert.Equal("吴小改", Ui.Run(() => Ui.Field<GridLookUpEdit>(frm, "cbbStudentName").Text));
+            Assert.Equal(2, Ui.Run(() => Ui.Field<DataGridView>(frm, "dgvDetail").RowCount));
+            Assert.True(Ui.Run(() => frm.btnEdit.Enabled));
+            Ui.Run(() =>
+            {
+                Ui.Field<TextEdit>(frm, "txtPrepay").Text = "200";
+                frm.btnEdit.PerformClick();
+            });
+
+            DataRow r = Query("select * from tb_ReceiptMain").Rows[0];
+            Assert.Equal(200m, Convert.ToDecimal(r["Prepay"]));
+            Assert.Equal(1035.75m, Convert.ToDecimal(r["ActualTotal"]));
+            Assert.Equal(1, Convert.ToInt32(r["DataEditCount"]));
+            Assert.Equal(2, Query("select * from tb_ReceiptDetail").Rows.Count);
+            Assert.Equal("1035.75", Ui.Run(() => DgvHelper.GetString(list, 0, "ActualTotal")));
+            Assert.False(Ui.Run(() => frm.btnEdit.Enabled));
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void StudentsChosenInBatchSelectFillRowsAndSaveAsReceipts()
+        {
+            Ui.Reset();
+            var main = Ui.OpenMain();
+            var batch = Ui.Run(() => main.ShowChild<FrmBatchCreate>());
+            Ui.Run(() => Ui.Field<SimpleButton>(batch, "btnBatchSelectStudent").PerformClick());
+            var chooser = Ui.Run(() => main.MdiChildren.OfType<FrmStudent>().Single());
+            Ui.Run(() =>
+            {
+                var students = Ui.Field<DataGridView>(chooser, "dgvStudent");
+                students.ClearSelection();
+                for (int i = 0; i < 3; i++) students.Rows[i].Selected = true;
+                Ui.Field<SimpleButton>(chooser, "btnSelect").PerformClick();
+            });
+            Assert.True(Ui.Run(() => chooser.IsDisposed));
+            var names = Ui.Run(() => Enumerable.Range(0, 4).Select(i => DgvHelper.GetString(batch.dgvMain, i, "StudentName")).ToList());
+            Assert.Equal(new[] { "张小明", "李小红", "王小刚", "" }, names);
+
+            Ui.Run(() =>
+            {
+                SelectItem(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
+                Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
+            });
+            DataTable saved = Query("select * from tb_ReceiptMain order by ReceiptNo");
+            Assert.Equal(new[] { "张小明", "李小红", "王小刚" }, saved.Rows.Cast<DataRow>().Select(r => r["StudentName"].ToString()));
+            Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(1650m, Convert.ToDecimal(r["Total"])));
+            Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal("批量开单", r["Status"].ToString()));
+            Assert.Equal(9, Query("select * from tb_ReceiptDetail").Rows.Count);
+            Ui.Run(() => main.Close());
+        }
+    }
+}
