@@ -25,6 +25,9 @@ namespace Avatar.Tests
         /// <summary>When a yes/no box comes up, the answer given.</summary>
         public static bool AnswerYes = true;
 
+        /// <summary>When a file dialog comes up, the file name typed into it (null: it is cancelled).</summary>
+        public static string SaveAs;
+
         static Ui()
         {
             // The UI thread touches no static member of this class before the constructor ends
@@ -56,6 +59,7 @@ namespace Avatar.Tests
         {
             lock (dialogs) dialogs.Clear();
             AnswerYes = true;
+            SaveAs = null;
             string folder = Path.Combine(Path.GetTempPath(), "avatar-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             DBHelper.DataFolder = folder;
@@ -116,6 +120,7 @@ namespace Avatar.Tests
             foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
             {
                 string type = form.GetType().Name;
+                if (type == "DialogForm" && AnswerFileDialog(form)) continue;
                 if (!type.Contains("MessageBox") && !(form is PrintPreviewDialog)) continue;
                 lock (dialogs) dialogs.Add(form.Text);
                 if (form is PrintPreviewDialog) { form.Close(); continue; }
@@ -126,6 +131,22 @@ namespace Avatar.Tests
                     if (c is Button b && (b.Text == wanted || (answer == null && b.Text == "OK"))) answer = b;
                 answer?.PerformClick();
             }
+        }
+
+        /// <summary>
+        /// Mono's file dialogs are a DialogForm whose owner is the FileDialog: the name is typed
+        /// into its file name box and its Save/Open button pressed.
+        /// </summary>
+        static bool AnswerFileDialog(Form form)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+            var owner = form.GetType().GetField("owner", any)?.GetValue(form) as FileDialog;
+            if (owner == null) return false;
+            lock (dialogs) dialogs.Add(form.Text);
+            if (SaveAs == null) { form.Close(); return true; }
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(owner)).Text = SaveAs;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", any).GetValue(owner)).PerformClick();
+            return true;
         }
 
         /// <summary>A private field of a form (its controls), by name.</summary>
