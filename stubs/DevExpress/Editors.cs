@@ -539,7 +539,7 @@ namespace DevExpress.XtraEditors
         }
         /// <summary>Font and colours.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public IStyleController StyleController { get; set; }
         public IDXMenuManager MenuManager { get; set; }

@@ -308,7 +308,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>The area an element takes (controls, captions, frames); empty when nothing of it is shown.</summary>
-        private Rectangle Bounds(BaseLayoutItem item, Graphics g, bool shownOnly, bool record)
+        private Rectangle ItemBounds(BaseLayoutItem item, Graphics g, bool shownOnly, bool record)
         {
             if (!item.Visible) return Rectangle.Empty;
             if (item is LayoutControlItem lci)
@@ -330,7 +330,7 @@ namespace DevExpress.XtraLayout
                 foreach (var p in tg.TabPages)
                 {
                     bool sel = p == tg.SelectedTabPage;
-                    var pr = Bounds(p, g, true, record && sel);
+                    var pr = ItemBounds(p, g, true, record && sel);
                     all = Union(all, pr);
                 }
                 if (all.IsEmpty) return all;
@@ -350,7 +350,7 @@ namespace DevExpress.XtraLayout
             }
             var grp = (LayoutControlGroup)item;
             var u = Rectangle.Empty;
-            foreach (var c in grp.Items) u = Union(u, Bounds(c, g, shownOnly, record));
+            foreach (var c in grp.Items) u = Union(u, ItemBounds(c, g, shownOnly, record));
             if (u.IsEmpty) return u;
             bool isPage = grp.Parent is TabbedControlGroup;
             if (grp.GroupBordersVisible && !isPage && grp != root)
@@ -368,7 +368,7 @@ namespace DevExpress.XtraLayout
         private void Compute(Graphics g)
         {
             captions.Clear(); frames.Clear(); tabs.Clear(); tabStrips.Clear();
-            if (root != null) Bounds(root, g, true, true);
+            if (root != null) ItemBounds(root, g, true, true);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -19,8 +19,6 @@ namespace Avatar.Tests
     {
         public static string Today => DateTime.Now.ToString("yyyyMMdd");
 
-        public static DataTable Query(string sql) => DBHelper.GetDataTable(new StringBuilder(sql));
-
         /// <summary>Writes the one row of tb_ReceiptNo.</summary>
         public static void SetNo(string prefix, int numLong, bool overAgain, int currNum, string currDay)
         {
@@ -28,21 +26,11 @@ namespace Avatar.Tests
                 new Dictionary<string, object> { { "@P", prefix }, { "@L", numLong }, { "@O", overAgain.ToString() }, { "@N", currNum }, { "@D", int.Parse(currDay) } }));
         }
 
-        public static void Select(ComboBoxEdit cbb, string text)
-        {
-            for (int i = 0; i < cbb.Properties.Items.Count; i++)
-                if (Convert.ToString(cbb.Properties.Items[i]) == text) cbb.SelectedIndex = i;
-            Assert.Equal(text, cbb.Text);
-        }
-
         /// <summary>Fills FrmEdit with 一年级一班's 张小明 on the 老生收费方案 plan (1420).</summary>
         public static void FillReceipt()
         {
-            var frm = FrmEdit.Instance;
-            Select(Ui.Field<ComboBoxEdit>(frm, "cbbGrade"), "一年级一班");
-            Ui.Field<GridLookUpEdit>(frm, "cbbStudentName").Text = "张小明";
-            Select(Ui.Field<ComboBoxEdit>(frm, "cbbItemMain"), "老生收费方案");
-            Assert.Equal("1420", Ui.Field<TextEdit>(frm, "txtTotal").Text);
+            Ui.FillReceipt("张小明", "老生收费方案");
+            Assert.Equal("1420", Ui.Field<TextEdit>(FrmEdit.Instance, "txtTotal").Text);
         }
 
         /// <summary>The mouse on a layout item's caption (drawn left of its control), as the user clicks it.</summary>
@@ -70,7 +58,7 @@ namespace Avatar.Tests
                 Ui.Field<SimpleButton>(FrmEdit.Instance, button).PerformClick();
             });
             Ui.Run(() => main.Close());
-            DataTable saved = Rule.Query("select * from tb_ReceiptMain");
+            DataTable saved = Ui.Query("select * from tb_ReceiptMain");
             Assert.Equal(1, saved.Rows.Count);
             return saved.Rows[0];
         }
@@ -167,11 +155,11 @@ namespace Avatar.Tests
                     batch.dgvMain.Rows[i].Cells["Grade"].Value = "一年级一班";
                     batch.dgvMain.Rows[i].Cells["StudentName"].Value = names[i];
                 }
-                Rule.Select(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
+                Ui.Select(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
                 Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
                 main.Close();
             });
-            var numbers = Rule.Query("select ReceiptNo from tb_ReceiptMain order by ReceiptNo").Rows.Cast<DataRow>().Select(r => r[0].ToString());
+            var numbers = Ui.Query("select ReceiptNo from tb_ReceiptMain order by ReceiptNo").Rows.Cast<DataRow>().Select(r => r[0].ToString());
             Assert.Equal(new[] { "0042", "0043", "0044" }.Select(s => "SF" + Rule.Today + s), numbers);
             Assert.Equal("SF" + Rule.Today + "0045", ReceiptNoHelper.GetReceiptNo());
         }
@@ -225,7 +213,7 @@ namespace Avatar.Tests
                 Ui.Field<SimpleButton>(FrmEdit.Instance, "btnAdd").PerformClick();
                 main.Close();
             });
-            Assert.Equal(0, Rule.Query("select * from tb_ReceiptMain").Rows.Count);
+            Assert.Equal(0, Ui.Query("select * from tb_ReceiptMain").Rows.Count);
             Assert.Empty(Ui.Dialogs);
         }
     }

@@ -12,11 +12,6 @@ namespace Avatar.Tests
     /// <summary>Receipts entered in 新增单据, listed and edited in 开单记录, and made in 批量开单.</summary>
     public class ReceiptTests
     {
-        static DataTable Query(string sql)
-        {
-            return DBHelper.GetDataTable(new StringBuilder(sql));
-        }
-
         /// <summary>A fee plan of two lines whose total has decimals: 1200.5 + 35.25 = 1235.75.</summary>
         static void AddTwoLinePlan()
         {
@@ -25,21 +20,12 @@ namespace Avatar.Tests
                 " insert into tb_ItemDetail (Id, [Index], Item, Unit, Price) values ('p2', 1, '学费', '学期', 1200.5), ('p2', 2, '餐费', '月', 35.25);")));
         }
 
-        static void SelectItem(ComboBoxEdit cbb, string text)
-        {
-            for (int i = 0; i < cbb.Properties.Items.Count; i++)
-                if (Convert.ToString(cbb.Properties.Items[i]) == text) cbb.SelectedIndex = i;
-            Assert.Equal(text, cbb.Text);
-        }
-
         /// <summary>Fills FrmEdit for a new student of 一年级一班 on the two-line plan and clicks 开单.</summary>
         static void EnterReceipt(string studentName)
         {
             var frm = FrmEdit.Instance;
-            SelectItem(Ui.Field<ComboBoxEdit>(frm, "cbbGrade"), "一年级一班");
-            Ui.Field<GridLookUpEdit>(frm, "cbbStudentName").Text = studentName;
+            Ui.FillReceipt(studentName, "两项方案");
             Ui.Field<TextEdit>(frm, "txtStudentPhone").Text = "13900000000";
-            SelectItem(Ui.Field<ComboBoxEdit>(frm, "cbbItemMain"), "两项方案");
             Ui.Field<SimpleButton>(frm, "btnAdd").PerformClick();
         }
 
@@ -53,7 +39,7 @@ namespace Avatar.Tests
             Ui.Run(() => EnterReceipt("周小新"));
 
             Assert.Equal(new[] { "提示" }, Ui.Dialogs);
-            DataTable receipt = Query("select * from tb_ReceiptMain");
+            DataTable receipt = Ui.Query("select * from tb_ReceiptMain");
             Assert.Equal(1, receipt.Rows.Count);
             DataRow r = receipt.Rows[0];
             Assert.Equal(shown, r["ReceiptNo"].ToString());
@@ -64,13 +50,13 @@ namespace Avatar.Tests
             Assert.Equal("", r["Total5"].ToString());
             Assert.Equal("admin", r["Creator"].ToString());
 
-            DataTable lines = Query("select * from tb_ReceiptDetail order by [Index]");
+            DataTable lines = Ui.Query("select * from tb_ReceiptDetail order by [Index]");
             Assert.Equal(new[] { "学费", "餐费" }, lines.Rows.Cast<DataRow>().Select(l => l["Item"].ToString()));
             Assert.All(lines.Rows.Cast<DataRow>(), l => Assert.Equal(r["Id"].ToString(), l["Id"].ToString()));
             Assert.Equal(35.25m, Convert.ToDecimal(lines.Rows[1]["SubTotal"]));
 
             // The student is kept, and the next number shown is the following serial.
-            Assert.Equal(1, Query("select * from tb_Student where StudentName = '周小新' and Grade = '一年级一班'").Rows.Count);
+            Assert.Equal(1, Ui.Query("select * from tb_Student where StudentName = '周小新' and Grade = '一年级一班'").Rows.Count);
             string next = Ui.Run(() => FrmEdit.Instance.lblReceiptNo.Text);
             Assert.Equal(long.Parse(shown.Substring(2)) + 1, long.Parse(next.Substring(2)));
             Ui.Run(() => main.Close());
@@ -103,11 +89,11 @@ namespace Avatar.Tests
                 frm.btnEdit.PerformClick();
             });
 
-            DataRow r = Query("select * from tb_ReceiptMain").Rows[0];
+            DataRow r = Ui.Query("select * from tb_ReceiptMain").Rows[0];
             Assert.Equal(200m, Convert.ToDecimal(r["Prepay"]));
             Assert.Equal(1035.75m, Convert.ToDecimal(r["ActualTotal"]));
             Assert.Equal(1, Convert.ToInt32(r["DataEditCount"]));
-            Assert.Equal(2, Query("select * from tb_ReceiptDetail").Rows.Count);
+            Assert.Equal(2, Ui.Query("select * from tb_ReceiptDetail").Rows.Count);
             Assert.Equal("1035.75", Ui.Run(() => DgvHelper.GetString(list, 0, "ActualTotal")));
             Assert.False(Ui.Run(() => frm.btnEdit.Enabled));
             Ui.Run(() => main.Close());
@@ -134,14 +120,14 @@ namespace Avatar.Tests
 
             Ui.Run(() =>
             {
-                SelectItem(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
+                Ui.Select(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
                 Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
             });
-            DataTable saved = Query("select * from tb_ReceiptMain order by ReceiptNo");
+            DataTable saved = Ui.Query("select * from tb_ReceiptMain order by ReceiptNo");
             Assert.Equal(new[] { "张小明", "李小红", "王小刚" }, saved.Rows.Cast<DataRow>().Select(r => r["StudentName"].ToString()));
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(1650m, Convert.ToDecimal(r["Total"])));
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal("批量开单", r["Status"].ToString()));
-            Assert.Equal(9, Query("select * from tb_ReceiptDetail").Rows.Count);
+            Assert.Equal(9, Ui.Query("select * from tb_ReceiptDetail").Rows.Count);
             Ui.Run(() => main.Close());
         }
     }

@@ -43,18 +43,13 @@ namespace Avatar.Tests
             });
         }
 
-        protected static DataTable Query(string sql) => DBHelper.GetDataTable(new StringBuilder(sql));
-
         /// <summary>Enters and saves a receipt in 新增单据: class, student, fee plan, 开单.</summary>
         protected static void SaveReceipt(string student, string plan)
         {
             Ui.Run(() =>
             {
-                var edit = FrmEdit.Instance;
-                F<ComboBoxEdit>(edit, "cbbGrade").Text = "一年级一班";
-                F<GridLookUpEdit>(edit, "cbbStudentName").EditValue = student;
-                F<ComboBoxEdit>(edit, "cbbItemMain").Text = plan;
-                F<SimpleButton>(edit, "btnAdd").PerformClick();
+                Ui.FillReceipt(student, plan);
+                F<SimpleButton>(FrmEdit.Instance, "btnAdd").PerformClick();
             });
         }
     }
@@ -114,7 +109,7 @@ namespace Avatar.Tests
                 var numbers = Enumerable.Range(2, 2).Select(r => sheet.Cell(r, header["单据编号"]).GetString());
                 var totals = Enumerable.Range(2, 2).Sum(r => sheet.Cell(r, header["合计金额"]).GetDouble());
                 Assert.True(sheet.Row(4).IsEmpty());
-                var saved = Query("select ReceiptNo from tb_ReceiptMain").Rows.Cast<DataRow>().Select(r => (string)r[0]);
+                var saved = Ui.Query("select ReceiptNo from tb_ReceiptMain").Rows.Cast<DataRow>().Select(r => (string)r[0]);
                 Assert.Equal(saved.OrderBy(s => s), numbers.OrderBy(s => s));
                 Assert.Equal(3070, totals);
             }
@@ -198,9 +193,9 @@ namespace Avatar.Tests
                 F<SpinEdit>(item, "sePrice").Value = 80;
                 F<SimpleButton>(item, "btnAddDetail").PerformClick();
             });
-            var plan = Query("select Id from tb_ItemMain where Content = '校车方案'");
+            var plan = Ui.Query("select Id from tb_ItemMain where Content = '校车方案'");
             Assert.Single(plan.Rows);
-            var details = Query("select * from tb_ItemDetail where Item = '校车费'");
+            var details = Ui.Query("select * from tb_ItemDetail where Item = '校车费'");
             Assert.Single(details.Rows);
             Assert.Equal(plan.Rows[0]["Id"], details.Rows[0]["Id"]);
             Assert.Equal("月", details.Rows[0]["Unit"]);
@@ -218,7 +213,7 @@ namespace Avatar.Tests
                 return F<LabelControl>(item, "lblMsg1").Text;
             });
             Assert.StartsWith("增加失败或记录已存在", message);
-            Assert.Single(Query("select 1 from tb_ItemMain where Content = '新生收费方案'").Rows);
+            Assert.Single(Ui.Query("select 1 from tb_ItemMain where Content = '新生收费方案'").Rows);
         }
     }
 

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -147,6 +150,29 @@ namespace Avatar.Tests
             ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(owner)).Text = SaveAs;
             ((Button)typeof(FileDialog).GetField("openSaveButton", any).GetValue(owner)).PerformClick();
             return true;
+        }
+
+        /// <summary>Reads the database.</summary>
+        public static DataTable Query(string sql)
+        {
+            return DBHelper.GetDataTable(new StringBuilder(sql));
+        }
+
+        /// <summary>Chooses the entry of that text, as the user does (raises SelectedIndexChanged).</summary>
+        public static void Select(ComboBoxEdit cbb, string text)
+        {
+            for (int i = 0; i < cbb.Properties.Items.Count; i++)
+                if (Convert.ToString(cbb.Properties.Items[i]) == text) cbb.SelectedIndex = i;
+            Assert.Equal(text, cbb.Text);
+        }
+
+        /// <summary>Fills 新增单据 (on the UI thread): class 一年级一班, the student and the fee plan.</summary>
+        public static void FillReceipt(string student, string plan)
+        {
+            var frm = FrmEdit.Instance;
+            Select(Field<ComboBoxEdit>(frm, "cbbGrade"), "一年级一班");
+            Field<GridLookUpEdit>(frm, "cbbStudentName").Text = student;
+            Select(Field<ComboBoxEdit>(frm, "cbbItemMain"), plan);
         }
 
         /// <summary>A private field of a form (its controls), by name.</summary>
