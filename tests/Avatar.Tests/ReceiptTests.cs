@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Xunit;
 
@@ -12,12 +14,12 @@ namespace Avatar.Tests
     /// <summary>Receipts entered in 新增单据, listed and edited in 开单记录, and made in 批量开单.</summary>
     public class ReceiptTests
     {
-        /// <summary>A fee plan of two lines whose total has decimals: 1200.5 + 35.25 = 1235.75.</summary>
+        /// <summary>A fee plan of two lines whose total has zeros inside and decimals: 1000.5 + 4.55 = 1005.05.</summary>
         static void AddTwoLinePlan()
         {
             Assert.True(DBHelper.Insert(new StringBuilder(
                 " insert into tb_ItemMain (Id, Content) values ('p2', '两项方案');" +
-                " insert into tb_ItemDetail (Id, [Index], Item, Unit, Price) values ('p2', 1, '学费', '学期', 1200.5), ('p2', 2, '餐费', '月', 35.25);")));
+                " insert into tb_ItemDetail (Id, [Index], Item, Unit, Price) values ('p2', 1, '学费', '学期', 1000.5), ('p2', 2, '餐费', '月', 4.55);")));
         }
 
         /// <summary>Fills FrmEdit for a new student of 一年级一班 on the two-line plan and clicks 开单.</summary>
@@ -43,17 +45,20 @@ namespace Avatar.Tests
             Assert.Equal(1, receipt.Rows.Count);
             DataRow r = receipt.Rows[0];
             Assert.Equal(shown, r["ReceiptNo"].ToString());
-            Assert.Equal(1235.75m, Convert.ToDecimal(r["Total"]));
-            Assert.Equal(1235.75m, Convert.ToDecimal(r["ActualTotal"]));
-            Assert.Equal("壹仟贰佰叁拾伍元柒角伍分", r["TotalBig"].ToString());
-            Assert.Equal("1|2|3|5|7|5|0", string.Join("|", new[] { "Total4", "Total3", "Total2", "Total1", "Total_1", "Total_2", "Total_3" }.Select(c => r[c].ToString())));
+            Assert.Equal(1005.05m, Convert.ToDecimal(r["Total"]));
+            Assert.Equal(1005.05m, Convert.ToDecimal(r["ActualTotal"]));
+            Assert.Equal("壹仟零伍元零伍分", r["TotalBig"].ToString());
+            Assert.Equal("1|0|0|5|0|5|0", string.Join("|", new[] { "Total4", "Total3", "Total2", "Total1", "Total_1", "Total_2", "Total_3" }.Select(c => r[c].ToString())));
             Assert.Equal("", r["Total5"].ToString());
+            // A zero amount: its capitals and a units digit, no higher digits.
+            Assert.Equal("零元整", r["PrepayBig"].ToString());
+            Assert.Equal("0|", r["Prepay1"] + "|" + r["Prepay2"]);
             Assert.Equal("admin", r["Creator"].ToString());
 
             DataTable lines = Ui.Query("select * from tb_ReceiptDetail order by [Index]");
             Assert.Equal(new[] { "学费", "餐费" }, lines.Rows.Cast<DataRow>().Select(l => l["Item"].ToString()));
             Assert.All(lines.Rows.Cast<DataRow>(), l => Assert.Equal(r["Id"].ToString(), l["Id"].ToString()));
-            Assert.Equal(35.25m, Convert.ToDecimal(lines.Rows[1]["SubTotal"]));
+            Assert.Equal(4.55m, Convert.ToDecimal(lines.Rows[1]["SubTotal"]));
 
             // The student is kept, and the next number shown is the following serial.
             Assert.Equal(1, Ui.Query("select * from tb_Student where StudentName = '周小新' and Grade = '一年级一班'").Rows.Count);
@@ -91,10 +96,10 @@ namespace Avatar.Tests
 
             DataRow r = Ui.Query("select * from tb_ReceiptMain").Rows[0];
             Assert.Equal(200m, Convert.ToDecimal(r["Prepay"]));
-            Assert.Equal(1035.75m, Convert.ToDecimal(r["ActualTotal"]));
+            Assert.Equal(805.05m, Convert.ToDecimal(r["ActualTotal"]));
             Assert.Equal(1, Convert.ToInt32(r["DataEditCount"]));
             Assert.Equal(2, Ui.Query("select * from tb_ReceiptDetail").Rows.Count);
-            Assert.Equal("1035.75", Ui.Run(() => DgvHelper.GetString(list, 0, "ActualTotal")));
+            Assert.Equal("805.05", Ui.Run(() => DgvHelper.GetString(list, 0, "ActualTotal")));
             Assert.False(Ui.Run(() => frm.btnEdit.Enabled));
             Ui.Run(() => main.Close());
         }
@@ -128,6 +133,54 @@ namespace Avatar.Tests
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(1650m, Convert.ToDecimal(r["Total"])));
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal("批量开单", r["Status"].ToString()));
             Assert.Equal(9, Ui.Query("select * from tb_ReceiptDetail").Rows.Count);
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void ReceiptWithoutAmountIsRefusedAndNothingIsSaved()
+        {
+            Ui.Reset();
+            Assert.True(DBHelper.Insert(new StringBuilder(" insert into tb_ItemMain (Id, Content) values ('p0', '空方案');")));
+            var main = Ui.OpenMain();
+            Ui.Run(() =>
+            {
+                Ui.FillReceipt("周小空", "空方案");
+                Ui.Field<SimpleButton>(FrmEdit.Instance, "btnAdd_Print").PerformClick();
+            });
+            Assert.Equal(new[] { "错误" }, Ui.Dialogs);
+            Assert.Empty(Ui.Query("select * from tb_ReceiptMain").Rows);
+            Assert.Empty(Ui.Query("select * from tb_Student where StudentName = '周小空'").Rows);
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void QuickMenuActsOnTheGridItWasOpenedFor()
+        {
+            Ui.Reset();
+            var main = Ui.OpenMain();
+            var batch = Ui.Run(() => main.ShowChild<FrmBatchCreate>());
+            Ui.Run(() =>
+            {
+                DataGridView rows = batch.dgvMain, detail = Ui.Field<DataGridView>(batch, "dgvDetail");
+                int count = rows.RowCount, details = detail.RowCount;
+                rows.Rows[0].Cells["Grade"].Value = "一年级一班";
+                rows.CurrentCell = rows.Rows[0].Cells["Grade"];
+                Ui.Field<BarButtonItem>(batch, "barBtnCopy").PerformClick();
+                Assert.All(Enumerable.Range(0, count), i => Assert.Equal("一年级一班", DgvHelper.GetString(rows, i, "Grade")));
+                Ui.Field<BarButtonItem>(batch, "barBtnCleanAll").PerformClick();
+                Assert.All(Enumerable.Range(0, count), i => Assert.Equal("", DgvHelper.GetString(rows, i, "Grade")));
+
+                // After a click in the receipt grid, a right-click on the detail grid aims
+                // 增加50行空行 at the detail grid.
+                rows.CurrentCell = rows.Rows[0].Cells["StudentName"];
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(rows, new object[] { new DataGridViewCellEventArgs(rows.CurrentCell.ColumnIndex, 0) });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(detail, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+                Ui.Field<BarButtonItem>(batch, "barBtnAddRow50").PerformClick();
+                Assert.Equal(details + 50, detail.RowCount);
+                Assert.Equal(count, rows.RowCount);
+            });
             Ui.Run(() => main.Close());
         }
     }

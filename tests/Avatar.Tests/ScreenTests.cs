@@ -215,6 +215,42 @@ namespace Avatar.Tests
             Assert.StartsWith("增加失败或记录已存在", message);
             Assert.Single(Ui.Query("select 1 from tb_ItemMain where Content = '新生收费方案'").Rows);
         }
+
+        [Fact]
+        public void MovingAnItemDownSavesTheNewOrder()
+        {
+            var item = Menu<FrmItem>("mnuItem");
+            int current = Ui.Run(() =>
+            {
+                var grid = F<DataGridView>(item, "dgvItemDetail");
+                grid.CurrentCell = grid.Rows[0].Cells["Item"];
+                F<SimpleButton>(item, "btnMoveDown").PerformClick();
+                return grid.CurrentRow.Index;
+            });
+            Assert.Equal(1, current);
+            var order = Ui.Query("select d.Item from tb_ItemDetail d, tb_ItemMain m where d.Id = m.Id and m.Content = '新生收费方案' order by d.[Index]");
+            Assert.Equal(new[] { "餐费", "学费", "书本费" }, order.Rows.Cast<DataRow>().Select(r => r["Item"].ToString()));
+        }
+
+        [Fact]
+        public void CopiedPlanKeepsItsItemsAndIsDeletedOnlyWhenConfirmed()
+        {
+            var item = Menu<FrmItem>("mnuItem");
+            Click(item, "btnCopyMain");
+            var copy = Ui.Query("select Id, Content from tb_ItemMain where Content like '新生收费方案（%'");
+            Assert.Single(copy.Rows);
+            string id = copy.Rows[0]["Id"].ToString(), content = copy.Rows[0]["Content"].ToString();
+            Assert.Equal(3, Ui.Query("select * from tb_ItemDetail where Id = '" + id + "'").Rows.Count);
+
+            Ui.Run(() => Ui.Select(F<ComboBoxEdit>(item, "cbbItemMain"), content));
+            Ui.AnswerYes = false;
+            Click(item, "btnDeleteMain");
+            Assert.Single(Ui.Query("select * from tb_ItemMain where Id = '" + id + "'").Rows);
+            Ui.AnswerYes = true;
+            Click(item, "btnDeleteMain");
+            Assert.Empty(Ui.Query("select * from tb_ItemMain where Id = '" + id + "'").Rows);
+            Assert.Empty(Ui.Query("select * from tb_ItemDetail where Id = '" + id + "'").Rows);
+        }
     }
 
     /// <summary>Settings that a screen writes to the ini file and reads back when it opens again.</summary>
