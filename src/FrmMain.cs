@@ -35,7 +35,6 @@ namespace Avatar
         /// </summary>
         private void FrmMain_Load(object sender, EventArgs e)
         {
-            Text = "收费开单 - " + CurrentUser.Username + "（" + CurrentUser.Power + "）";
             ShowChild<FrmList>();
             ShowChild<FrmEdit>();
         }

@@ -105,6 +105,35 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void ListPrintsTheChosenReceiptsAgainAndShowsOnlyOwnWhenSet()
+        {
+            Ui.Reset("cashier");
+            AddTwoLinePlan();
+            var main = Ui.OpenMain();
+            Ui.Run(() => EnterReceipt("郑小一"));
+            Ui.Run(() => EnterReceipt("郑小二"));
+            var list = Ui.Run(() => Ui.Field<DataGridView>(FrmList.Instance, "dgvList"));
+            Ui.Run(() =>
+            {
+                list.ClearSelection();
+                list.Rows[1].Selected = true;
+                Ui.Field<SimpleButton>(FrmList.Instance, "btnPrint").PerformClick();
+            });
+            DataTable printed = Ui.Query("select StudentName, PrintCount, PrintLastMan from tb_ReceiptMain order by StudentName");
+            Assert.Equal("郑小一:1:cashier|郑小二:0:", string.Join("|", printed.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1] + ":" + r[2])));
+            Assert.Equal("1", Ui.Run(() => DgvHelper.GetString(list, 1, "PrintCount")));
+
+            // Only the user's own receipts while IsOnlyShowOwn is on, except for administrators.
+            Setting.IsOnlyShowOwn = true;
+            Ui.Run(() => Program.SignIn("operator"));
+            Assert.Equal(0, Ui.Run(() => { FrmList.Instance.BindReceiptMain(); return list.RowCount; }));
+            Ui.Run(() => Program.SignIn("admin"));
+            Assert.Equal(2, Ui.Run(() => { FrmList.Instance.BindReceiptMain(); return list.RowCount; }));
+            Setting.IsOnlyShowOwn = false;
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
         public void StudentsChosenInBatchSelectFillRowsAndSaveAsReceipts()
         {
             Ui.Reset();
