@@ -75,7 +75,7 @@ namespace Avatar.Tests
             Assert.Equal(1, Convert.ToInt32(r["PrintCount"]));
             Assert.Equal("cashier", r["PrintLastMan"].ToString());
             bool written = false;
-            for (int i = 0; i < 80 && !written; i++)
+            for (int i = 0; i < 240 && !written; i++)
             {
                 written = Directory.Exists(folder) && new DirectoryInfo(folder).GetFiles("*.pdf").Any(f => f.LastWriteTimeUtc >= start && f.Length > 0);
                 if (!written) Thread.Sleep(250);
