@@ -33,12 +33,10 @@ namespace Avatar
         }
 
         /// <summary>
-        /// Adds a column (replacing one of the same field), shown or hidden.
+        /// Adds a column, shown or hidden.
         /// </summary>
         public static GridColumn AddColumn(GridView gv, string field, string caption, bool visible)
         {
-            GridColumn old = gv.Columns.ColumnByFieldName(field);
-            if (old != null) gv.Columns.Remove(old);
             GridColumn column = new GridColumn();
             column.FieldName = field;
             column.Caption = caption;
@@ -143,9 +141,7 @@ namespace Avatar
         {
             GridView gv = gc.MainView as GridView;
             if (gv == null) return;
-            string file = LayoutFile(gc);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            gv.SaveLayoutToXml(file);
+            gv.SaveLayoutToXml(LayoutFile(gc));
         }
 
         /// <summary>
