@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -44,6 +46,13 @@ namespace Avatar
             try
             {
                 dgv.AllowUserToAddRows = false;
+                // Mono raises no CellMouseUp for header cells, only ColumnHeaderMouseClick: hand
+                // that on to the CellMouseUp handlers, which open the header menus.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    dgv.ColumnHeaderMouseClick -= RaiseHeaderCellMouseUp;
+                    dgv.ColumnHeaderMouseClick += RaiseHeaderCellMouseUp;
+                }
                 // A grid with designer columns (or columns built here) shows only those columns.
                 // A grid with neither keeps generating its columns from the data.
                 if (dgv.Columns.Count > 0) dgv.AutoGenerateColumns = false;
@@ -87,6 +96,17 @@ namespace Avatar
             {
                 building.Remove(dgv);
             }
+        }
+
+        /// <summary>
+        /// Invokes the grid's CellMouseUp handlers (kept in its Events list under Mono's static
+        /// CellMouseUpEvent key) with the header click's event args.
+        /// </summary>
+        static void RaiseHeaderCellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sender, null);
+            object key = typeof(DataGridView).GetField("CellMouseUpEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            (events[key] as DataGridViewCellMouseEventHandler)?.Invoke(sender, e);
         }
 
         /// <summary>

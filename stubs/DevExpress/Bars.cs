@@ -157,6 +157,8 @@ namespace DevExpress.XtraBars
     {
         private readonly List<BarItem> addedToManager = new List<BarItem>();
         private ContextMenuStrip strip;
+        /// <summary>The menu open last: one menu is open at a time (Mono leaves an earlier strip open).</summary>
+        private static PopupMenu open;
 
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); LinksPersistInfo = new LinksInfo(this); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
@@ -192,6 +194,8 @@ namespace DevExpress.XtraBars
         /// <summary>Opens the menu at a screen point.</summary>
         public void ShowPopup(Point screenPoint)
         {
+            if (open != this) open?.HidePopup();
+            open = this;
             strip?.Dispose();
             strip = new ContextMenuStrip();
             if (MinWidth > 0) strip.MinimumSize = new Size(MinWidth, 0);

@@ -127,7 +127,8 @@ namespace Avatar.Tests
                 var edit = FrmEdit.Instance;
                 var dgv = F<DataGridView>(edit, "dgvDetail");
                 var right = new MouseEventArgs(MouseButtons.Right, 1, 10, 5, 0);
-                Ui.Call(edit, "dgvDetail_CellMouseUp", dgv, new DataGridViewCellMouseEventArgs(0, -1, 10, 5, right));
+                // A right-click on a header, raised the way Mono's grid raises it.
+                Ui.Call(dgv, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 10, 5, right));
                 var menu = F<PopupMenu>(edit, "pmHead");
                 menu.ItemLinks.Select(l => l.Item).Single(i => i.Caption == "单位").PerformClick();
                 menu.HidePopup();
