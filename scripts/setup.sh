@@ -4,7 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 export DEBIAN_FRONTEND=noninteractive
 need=""
-for p in mono-complete xvfb xauth fonts-wqy-microhei cups printer-driver-cups-pdf libsqlite3-0; do
+for p in mono-complete xvfb xauth fonts-wqy-microhei fonts-urw-base35 cups printer-driver-cups-pdf libsqlite3-0; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then

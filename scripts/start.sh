@@ -5,6 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$PWD/scripts/fonts.conf"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono src/bin/Debug/Avatar.exe "$@"
 else

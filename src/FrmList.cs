@@ -92,7 +92,6 @@ namespace Avatar
             ReceiptMain.Id = GetSelectedIds();
             ALLHelper.IsPreview = isPreview;
             ReportHelper.PrintReport();
-            BindReceiptMain();
         }
 
         private void btnPreview_Click(object sender, EventArgs e)

@@ -32,15 +32,20 @@ namespace Avatar
         public static void PrintReport()
         {
             if (string.IsNullOrEmpty(ReceiptMain.Id)) return;
-            // The Id list is program-made text of quoted GUIDs, so it is used in the SQL as it is.
-            string ids = ReceiptMain.Id;
+            // Each quoted Id of the comma-joined list is its own parameter: @Id0,@Id1,...
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            foreach (string id in ReceiptMain.Id.Split(','))
+            {
+                parameters.Add("@Id" + parameters.Count, id.Trim().Trim('\''));
+            }
+            string ids = string.Join(",", parameters.Keys);
 
             StringBuilder fSQL = new StringBuilder();
             fSQL.Append(" select *                   ");
             fSQL.Append(" from  tb_ReceiptMain       ");
             fSQL.Append(" where Id in (" + ids + ")  ");
             fSQL.Append(" order by ReceiptNo         ");
-            DataTable dtMain = DBHelper.GetDataTable(fSQL);
+            DataTable dtMain = DBHelper.GetDataTable(fSQL, parameters);
             if (dtMain.Rows.Count == 0) return;
 
             fSQL.Clear();
@@ -48,7 +53,7 @@ namespace Avatar
             fSQL.Append(" from  tb_ReceiptDetail     ");
             fSQL.Append(" where Id in (" + ids + ")  ");
             fSQL.Append(" order by Id, [Index]       ");
-            DataTable dtDetail = DBHelper.GetDataTable(fSQL);
+            DataTable dtDetail = DBHelper.GetDataTable(fSQL, parameters);
 
             // The default template, else the first by Title.
             fSQL.Clear();
@@ -103,11 +108,11 @@ namespace Avatar
             fSQL.Append("     PrintLastMan  =@PrintLastMan,           ");
             fSQL.Append("     PrintLastTime =@PrintLastTime           ");
             fSQL.Append(" where Id in (" + ids + ")                  ");
-            DBHelper.Update(fSQL, new Dictionary<string, object>
-            {
-                { "@PrintLastMan", CurrentUser.Username },
-                { "@PrintLastTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }
-            });
+            parameters.Add("@PrintLastMan", CurrentUser.Username);
+            parameters.Add("@PrintLastTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            DBHelper.Update(fSQL, parameters);
+            // Every print path leaves 开单记录 showing the recorded print.
+            FrmList.Instance.BindReceiptMain();
         }
 
         /// <summary>

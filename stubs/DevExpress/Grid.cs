@@ -114,7 +114,6 @@ namespace DevExpress.XtraGrid
             Grid.ColumnWidthChanged += (s, e) => { footer.Invalidate(); if (!Building) (mainView as GridView)?.UserChangedWidth(e.Column); };
             Grid.ColumnDisplayIndexChanged += (s, e) => { footer.Invalidate(); if (!Building) (mainView as GridView)?.UserChangedOrder(); };
             Grid.Sorted += (s, e) => (mainView as GridView)?.CollectShownRows();
-            Grid.CellContentClick += Grid_CellClick;
             Grid.CellClick += Grid_CellClick;
             Grid.CellValueChanged += (s, e) => { if (!Building) (mainView as GridView)?.WriteBack(e.RowIndex, e.ColumnIndex); };
             // Mouse events of the inner grid are raised by this control (same coordinates: the grid sits at 0,0).

@@ -49,7 +49,7 @@ namespace Avatar.Tests
     /// <summary>开单并打印 / 开单并预览 in 新增单据: the receipt is saved, printed, and its print recorded.</summary>
     public class PrintTests
     {
-        static DataRow SaveWith(string button)
+        static DataRow SaveWith(string button, out string listedPrintCount)
         {
             var main = Ui.OpenMain();
             Ui.Run(() =>
@@ -57,6 +57,7 @@ namespace Avatar.Tests
                 Rule.FillReceipt();
                 Ui.Field<SimpleButton>(FrmEdit.Instance, button).PerformClick();
             });
+            listedPrintCount = Ui.Run(() => DgvHelper.GetString(Ui.Field<DataGridView>(FrmList.Instance, "dgvList"), 0, "PrintCount"));
             Ui.Run(() => main.Close());
             DataTable saved = Ui.Query("select * from tb_ReceiptMain");
             Assert.Equal(1, saved.Rows.Count);
@@ -69,11 +70,12 @@ namespace Avatar.Tests
             Ui.Reset("cashier");
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             DateTime start = DateTime.UtcNow.AddSeconds(-1);
-            DataRow r = SaveWith("btnAdd_Print");
+            DataRow r = SaveWith("btnAdd_Print", out string listed);
 
             Assert.Empty(Ui.Dialogs);
             Assert.Equal(1, Convert.ToInt32(r["PrintCount"]));
             Assert.Equal("cashier", r["PrintLastMan"].ToString());
+            Assert.Equal("1", listed);   // 开单记录's 打印次数
             bool written = false;
             for (int i = 0; i < 240 && !written; i++)
             {
@@ -87,7 +89,7 @@ namespace Avatar.Tests
         public void SaveAndPreviewShowsThePreviewAndCountsThePrint()
         {
             Ui.Reset();
-            DataRow r = SaveWith("btnAdd_Preview");
+            DataRow r = SaveWith("btnAdd_Preview", out _);
 
             Assert.Single(Ui.Dialogs);
             Assert.DoesNotContain("错误", Ui.Dialogs);
