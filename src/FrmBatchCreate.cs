@@ -248,7 +248,8 @@ namespace Avatar
 
         /// <summary>
         /// Sums Price × Num over all detail rows into the shared Total. For example, 300 × 2 plus
-        /// 150 × 1 gives 750. A subtotal cell is written only when the product is positive.
+        /// 150 × 1 gives 750. A subtotal cell is written when the product or the cell's earlier
+        /// amount is not 0, so a blank row stays blank.
         /// </summary>
         private void CalcTotalMoney()
         {
@@ -259,7 +260,7 @@ namespace Avatar
                 ReceiptDetail.Num = DgvHelper.GetDecimal(dgvDetail, i, "Num");
                 ReceiptDetail.SubTotal = ItemDetail.Price * ReceiptDetail.Num;
                 ReceiptMain.Total += ReceiptDetail.SubTotal;
-                if (ReceiptDetail.SubTotal > 0)
+                if (ReceiptDetail.SubTotal != 0 || DgvHelper.GetDecimal(dgvDetail, i, "SubTotal") != 0)
                     dgvDetail.Rows[i].Cells["SubTotal"].Value = ReceiptDetail.SubTotal;
             }
             for (var j = 0; j < dgvMain.RowCount; j++)
@@ -268,8 +269,8 @@ namespace Avatar
                 if (!string.IsNullOrEmpty(Student.StudentName))
                 {
                     // Every row with a student name gets the same Total. ActualTotal here is
-                    // whatever the shared value last held, so CalcActualTotalMoney must run right
-                    // after to set each row's own value.
+                    // whatever the shared value last held; CalcActualTotalMoney, which runs right
+                    // after, sets each row's own value.
                     dgvMain.Rows[j].Cells["Total"].Value = ReceiptMain.Total;
                     dgvMain.Rows[j].Cells["ActualTotal"].Value = ReceiptMain.ActualTotal;
                 }
@@ -290,9 +291,8 @@ namespace Avatar
                 ReceiptMain.Refund = DgvHelper.GetDecimal(dgvMain, i, "Refund");
                 // For example, 750 − 100 − 50 = 600.
                 ReceiptMain.ActualTotal = ReceiptMain.Total - ReceiptMain.Prepay - ReceiptMain.Refund;
-                // A zero or negative result is not written, so the cell keeps its earlier value.
-                if (ReceiptMain.ActualTotal > 0)
-                    dgvMain.Rows[i].Cells["ActualTotal"].Value = ReceiptMain.ActualTotal.ToString();
+                // A zero or negative result is written too, as dgvMain_CellValueChanged does.
+                dgvMain.Rows[i].Cells["ActualTotal"].Value = ReceiptMain.ActualTotal.ToString();
             }
         }
         #endregion
@@ -360,10 +360,10 @@ namespace Avatar
                 if (ReceiptMain.Total <= 0)
                 {
                     MT.Error("合计金额不能小于或等于 0 ，\n\n 填写下面的单据明细会自动计算出合计金额！");
-                    // Leaves the loop at the first named row whose total is zero or negative.
-                    // Statements already appended for earlier rows stay in sql and are still
-                    // written below.
-                    break;
+                    // A named row whose total is zero or negative stops the whole batch: no row of
+                    // it is saved, and no print follows.
+                    ALLHelper.IsSaveSuccess = false;
+                    return;
                 }
                 // The total is also kept as Chinese capital money text for the receipt.
                 ReceiptMain.TotalBig = RMBHelper.MoneyToCHS(ReceiptMain.Total);
@@ -669,7 +669,7 @@ namespace Avatar
                 ReceiptMain.Total = DgvHelper.GetDecimal(dgvMain, e.RowIndex, "Total");
                 ReceiptMain.Prepay = DgvHelper.GetDecimal(dgvMain, e.RowIndex, "Prepay");
                 ReceiptMain.Refund = DgvHelper.GetDecimal(dgvMain, e.RowIndex, "Refund");
-                // Unlike CalcActualTotalMoney, this writes the result even when it is zero or
+                // Like CalcActualTotalMoney, this writes the result even when it is zero or
                 // negative.
                 ReceiptMain.ActualTotal = ReceiptMain.Total - ReceiptMain.Prepay - ReceiptMain.Refund;
                 dgvMain.Rows[e.RowIndex].Cells["ActualTotal"].Value = ReceiptMain.ActualTotal;
@@ -683,6 +683,8 @@ namespace Avatar
         {
             DgvHelper.SaveStyle(sender);
         }
+        /// <summary>The popup filter that dgvMain_EditingControlShowing last added to the editing TextBox.</summary>
+        private EventHandler popupFilter;
         /// <summary>
         /// Typing in the Grade, Paytype or Payee cells re-filters the matching popup with the typed
         /// text.
@@ -692,10 +694,14 @@ namespace Avatar
             if (e.Control is TextBox)
             {
                 var cName = dgvMain.CurrentCell.OwningColumn.Name;
+                // The grid reuses one editing TextBox, so the filter added for the last cell edited
+                // is taken off first.
+                (e.Control as TextBox).TextChanged -= popupFilter;
+                popupFilter = null;
                 if (cName == "Grade")
                 {
                     var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += new EventHandler((sender1, ee1) =>
+                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupStudent((sender1 as TextBox).Text);
                     });
@@ -703,7 +709,7 @@ namespace Avatar
                 if (cName == "Paytype")
                 {
                     var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += new EventHandler((sender1, ee1) =>
+                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupPaytype((sender1 as TextBox).Text);
                     });
@@ -711,7 +717,7 @@ namespace Avatar
                 if (cName == "Payee")
                 {
                     var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += new EventHandler((sender1, ee1) =>
+                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupUser((sender1 as TextBox).Text);
                     });

@@ -160,9 +160,9 @@ namespace Avatar
                 ReceiptDetail.Num = DgvHelper.GetDecimal(dgvDetail, r, "Num");
                 ReceiptDetail.SubTotal = ItemDetail.Price * ReceiptDetail.Num;
                 ReceiptMain.Total = ReceiptMain.Total + ReceiptDetail.SubTotal;
-                // A row whose product is 0 leaves its SubTotal cell as it was, so a cell from an
-                // earlier value can remain.
-                if (ReceiptDetail.SubTotal != 0)
+                // A product of 0 is written too when the cell held an amount, so no earlier
+                // amount remains for the save to read; a blank row stays blank.
+                if (ReceiptDetail.SubTotal != 0 || DgvHelper.GetDecimal(dgvDetail, r, "SubTotal") != 0)
                     dgvDetail.Rows[r].Cells["SubTotal"].Value = ReceiptDetail.SubTotal;
             }
             // Setting the text raises txtTotal_TextChanged, which recomputes the actual total.

@@ -1,6 +1,7 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Diagnostics;
@@ -80,7 +81,6 @@ namespace Avatar
             // columns.
             DgvHelper.InitColumn(this.dgvItemDetail, true, true);
             this.BindDetail();
-            this.dgvItemDetail.CellMouseUp += new DataGridViewCellMouseEventHandler(this.dgvItemDetail_CellMouseUp);
             this.dgvItemDetail.CellClick += new DataGridViewCellEventHandler(this.dgvItemDetail_CellClick);
             this.dgvItemDetail.ColumnDisplayIndexChanged += new DataGridViewColumnEventHandler(this.dgvItemDetail_ColumnDisplayIndexChanged);
             this.dgvItemDetail.ColumnWidthChanged += new DataGridViewColumnEventHandler(this.dgvItemDetail_ColumnWidthChanged);
@@ -119,20 +119,30 @@ namespace Avatar
             {
                 updateBuilder.Append(" update tb_ItemDetail ");
                 // [Index] takes the row's current zero-based grid position. The row is found by
-                // Item, Unit and Price because its stored [Index] is the value being rewritten.
+                // the selected scheme's Id with Item, Unit and Price because its stored [Index] is
+                // the value being rewritten.
                 updateBuilder.Append(" set [Index] =" + this.dgvItemDetail.Rows[index].Index.ToString());
                 updateBuilder.Append(" where Item   ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Item"].Value?.ToString()) + "'");
                 updateBuilder.Append(" and   Unit   ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Unit"].Value?.ToString()) + "'");
-                updateBuilder.Append(" and   Price  ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Price"].Value?.ToString()) + "';");
+                updateBuilder.Append(" and   Price  ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Price"].Value?.ToString()) + "'");
+                updateBuilder.Append(" and   Id     =@Id;");
+                // The grid's [Index] cell shows the stored value, which deletes read.
+                this.dgvItemDetail.Rows[index].Cells["Index"].Value = index;
             }
             // All rows are rewritten in one batch, so the whole visible order is saved after every
             // single move.
-            DBHelper.Update(updateBuilder);
+            DBHelper.Update(updateBuilder, new Dictionary<string, object> { { "@Id", CBoxEditHelper.GetSelectedId(this.cbbItemMain) } });
+            // The clicked row moved with the grid, so the [Index] cached for an edit follows it.
+            if (this.dgvItemDetail.CurrentRow != null)
+                ItemDetail.Index = this.dgvItemDetail.CurrentRow.Index;
         }
         private void SetMoveBtnStatus()
         {
             // Row 0 disables Up and row Count-1 disables Down. When the grid has one row, the
-            // first branch wins and Down stays enabled.
+            // first branch wins and Down stays enabled. An empty grid has no current row and
+            // leaves the buttons as they are.
+            if (this.dgvItemDetail.CurrentRow == null)
+                return;
             if (this.dgvItemDetail.CurrentRow.Index == 0)
             {
                 this.btnMoveUp.Enabled = false;
@@ -208,9 +218,12 @@ namespace Avatar
             addBuilder.Append(" Price )  ");
             addBuilder.Append(" select   ");
             addBuilder.Append(ItemMain.Id + ",'");
-            // The new item goes after the existing rows. With 3 rows in the grid it gets [Index]
-            // '4'.
-            addBuilder.Append((this.dgvItemDetail.RowCount + 1).ToString() + "','");
+            // The new item goes after the existing rows: it gets the highest [Index] in the grid
+            // plus 1, e.g. '4' after 1, 2, 3 and also after 1, 3 once 2 was deleted.
+            int lastIndex = 0;
+            for (int index = 0; index < this.dgvItemDetail.RowCount; ++index)
+                lastIndex = Math.Max(lastIndex, Convert.ToInt32(this.dgvItemDetail.Rows[index].Cells["Index"].Value));
+            addBuilder.Append((lastIndex + 1).ToString() + "','");
             addBuilder.Append(EscapeSql(ItemDetail.Item) + "','");
             addBuilder.Append(EscapeSql(ItemDetail.Unit) + "','");
             addBuilder.Append(ItemDetail.Price.ToString() + "'");
@@ -231,8 +244,8 @@ namespace Avatar
             updateBuilder.Append(" Unit        ='" + EscapeSql(ItemDetail.Unit) + "',");
             updateBuilder.Append(" Price       ='" + ItemDetail.Price.ToString() + "'");
             // Uses ItemMain.Id as set by the caller and the ItemDetail.Index cached when a grid
-            // cell was clicked. Editing therefore changes the row that was last clicked, whatever
-            // the text boxes now hold.
+            // cell was clicked (and moved with that row). Editing therefore changes the row that
+            // was last clicked, whatever the text boxes now hold.
             updateBuilder.Append(" where Id    =" + ItemMain.Id);
             updateBuilder.Append(" and [Index] ='" + ItemDetail.Index.ToString() + "'");
             return DBHelper.Update(updateBuilder);
@@ -404,7 +417,8 @@ namespace Avatar
         private void btnEditDetail_Click(object sender, EventArgs e)
         {
             ItemMain.Id = "'" + EscapeSql(CBoxEditHelper.GetSelectedId(this.cbbItemMain)) + "'";
-            if (ItemMain.Id == null)
+            // No selected scheme leaves only the quotes.
+            if (ItemMain.Id == "''")
             {
                 MT.Error("请先选择要修改的数据");
             }

@@ -68,6 +68,23 @@ namespace Avatar.Tests
         }
 
         [Fact]
+        public void ALineSetToZeroIsSavedAtZero()
+        {
+            Ui.Reset();
+            AddTwoLinePlan();
+            var main = Ui.OpenMain();
+            Ui.Run(() =>
+            {
+                Ui.FillReceipt("周小零", "两项方案");
+                Ui.Field<DataGridView>(FrmEdit.Instance, "dgvDetail").Rows[1].Cells["Num"].Value = 0;
+                Ui.Field<SimpleButton>(FrmEdit.Instance, "btnAdd").PerformClick();
+            });
+            Assert.Equal(1000.5m, Convert.ToDecimal(Ui.Query("select Total from tb_ReceiptMain").Rows[0][0]));
+            Assert.Equal(0m, Convert.ToDecimal(Ui.Query("select SubTotal from tb_ReceiptDetail where Item = '餐费'").Rows[0][0]));
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
         public void SavedReceiptIsListedAndEditedThroughTheList()
         {
             Ui.Reset("cashier");
@@ -162,6 +179,61 @@ namespace Avatar.Tests
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(1650m, Convert.ToDecimal(r["Total"])));
             Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal("批量开单", r["Status"].ToString()));
             Assert.Equal(9, Ui.Query("select * from tb_ReceiptDetail").Rows.Count);
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void BatchRowsKeepTheirOwnAmountsAndARowWithoutTotalSavesNone()
+        {
+            Ui.Reset();
+            var main = Ui.OpenMain();
+            var batch = Ui.Run(() => main.ShowChild<FrmBatchCreate>());
+            DataGridView rows = batch.dgvMain, detail = Ui.Field<DataGridView>(batch, "dgvDetail");
+            Ui.Run(() =>
+            {
+                rows.Rows[0].Cells["StudentName"].Value = "张小明";
+                rows.Rows[0].Cells["Prepay"].Value = 1350;
+                rows.Rows[1].Cells["StudentName"].Value = "李小红";
+                Ui.Select(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
+                detail.Rows[1].Cells["Num"].Value = 0;   // 1200 + 0 + 150 = 1350
+                detail.Rows[1].Cells["Price"].Value = 400;   // the total stays 1350
+                // A name entered after the plan has no total: the batch is refused as a whole.
+                rows.Rows[2].Cells["StudentName"].Value = "王小刚";
+                Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
+            });
+            Assert.Contains("错误", Ui.Dialogs);
+            Assert.Empty(Ui.Query("select * from tb_ReceiptMain").Rows);
+
+            Ui.Run(() =>
+            {
+                rows.Rows[2].Cells["StudentName"].Value = "";
+                Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
+            });
+            DataTable saved = Ui.Query("select StudentName, Total, ActualTotal from tb_ReceiptMain order by ReceiptNo");
+            Assert.Equal("张小明:1350:0|李小红:1350:1350", string.Join("|", saved.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]) + ":" + Convert.ToDecimal(r[2]))));
+            Assert.All(Ui.Query("select SubTotal from tb_ReceiptDetail where Item = '餐费'").Rows.Cast<DataRow>(), r => Assert.Equal(0m, Convert.ToDecimal(r[0])));
+            Ui.Run(() => main.Close());
+        }
+
+        [Fact]
+        public void TypingInACellFiltersItsOwnPopupAlone()
+        {
+            Ui.Reset();
+            var main = Ui.OpenMain();
+            var batch = Ui.Run(() => main.ShowChild<FrmBatchCreate>());
+            Ui.Run(() =>
+            {
+                DataGridView rows = batch.dgvMain, students = Ui.Field<DataGridView>(batch, "dgvStudent");
+                foreach (var column in new[] { "Grade", "Paytype" })
+                {
+                    rows.CurrentCell = rows.Rows[0].Cells[column];
+                    rows.BeginEdit(true);
+                    rows.EditingControl.Text = column == "Grade" ? "一年级" : "现金";
+                    rows.EndEdit();
+                }
+                Assert.Equal(3, students.RowCount);
+                Assert.Single(Ui.Field<DataGridView>(batch, "dgvPaytype").Rows);
+            });
             Ui.Run(() => main.Close());
         }
 

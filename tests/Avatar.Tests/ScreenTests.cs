@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ClosedXML.Excel;
@@ -188,7 +189,8 @@ namespace Avatar.Tests
                 F<SimpleButton>(item, "btnAddMain").PerformClick();
                 var plans = F<ComboBoxEdit>(FrmEdit.Instance, "cbbItemMain").Properties.Items;
                 Assert.Contains("校车方案", Enumerable.Range(0, plans.Count).Select(i => Convert.ToString(plans[i])));
-                F<ComboBoxEdit>(item, "cbbItemMain").Text = "校车方案";
+                Ui.Select(F<ComboBoxEdit>(item, "cbbItemMain"), "校车方案");
+                F<SimpleButton>(item, "btnMoveUp").PerformClick();   // an empty plan: nothing to move
                 F<TextEdit>(item, "txtItem").Text = "校车费";
                 F<TextEdit>(item, "txtUnit").Text = "月";
                 F<SpinEdit>(item, "sePrice").Value = 80;
@@ -217,20 +219,49 @@ namespace Avatar.Tests
             Assert.Single(Ui.Query("select 1 from tb_ItemMain where Content = '新生收费方案'").Rows);
         }
 
+        /// <summary>The items of a plan as "Index:Item:Price", in stored order.</summary>
+        static string Items(string plan) => string.Join("|", Ui.Query("select d.* from tb_ItemDetail d, tb_ItemMain m where d.Id = m.Id and m.Content = '" + plan + "' order by d.[Index]")
+            .Rows.Cast<DataRow>().Select(r => r["Index"] + ":" + r["Item"] + ":" + Convert.ToDecimal(r["Price"])));
+
+        /// <summary>Clicks a cell of the plan's item grid, as the user does.</summary>
+        static void ClickItem(FrmItem item, int row)
+        {
+            var grid = F<DataGridView>(item, "dgvItemDetail");
+            grid.CurrentCell = grid.Rows[row].Cells["Item"];
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row) });
+        }
+
         [Fact]
-        public void MovingAnItemDownSavesTheNewOrder()
+        public void MovingAnItemSavesTheOrderOfItsPlanAloneAndAnEditFollowsIt()
         {
             var item = Menu<FrmItem>("mnuItem");
+            string other = Items("老生收费方案");
             int current = Ui.Run(() =>
             {
-                var grid = F<DataGridView>(item, "dgvItemDetail");
-                grid.CurrentCell = grid.Rows[0].Cells["Item"];
-                F<SimpleButton>(item, "btnMoveDown").PerformClick();
-                return grid.CurrentRow.Index;
+                ClickItem(item, 1);
+                F<SimpleButton>(item, "btnMoveUp").PerformClick();
+                F<SpinEdit>(item, "sePrice").Value = 320;
+                F<SimpleButton>(item, "btnEditDetail").PerformClick();
+                return F<DataGridView>(item, "dgvItemDetail").CurrentRow.Index;
             });
-            Assert.Equal(1, current);
-            var order = Ui.Query("select d.Item from tb_ItemDetail d, tb_ItemMain m where d.Id = m.Id and m.Content = '新生收费方案' order by d.[Index]");
-            Assert.Equal(new[] { "餐费", "学费", "书本费" }, order.Rows.Cast<DataRow>().Select(r => r["Item"].ToString()));
+            Assert.Equal(0, current);
+            Assert.Equal("0:餐费:320|1:学费:1200|2:书本费:150", Items("新生收费方案"));
+            Assert.Equal(other, Items("老生收费方案"));
+        }
+
+        [Fact]
+        public void AnItemAddedAfterADeleteTakesTheNextIndex()
+        {
+            var item = Menu<FrmItem>("mnuItem");
+            Ui.Run(() =>
+            {
+                ClickItem(item, 1);
+                F<SimpleButton>(item, "btnDeleteDetail").PerformClick();
+                F<TextEdit>(item, "txtItem").Text = "校服费";
+                F<SimpleButton>(item, "btnAddDetail").PerformClick();
+            });
+            Assert.Equal("1:学费:1200|3:书本费:150|4:校服费:0", Items("新生收费方案"));
         }
 
         [Fact]
