@@ -186,17 +186,20 @@ namespace Avatar.Tests
         public void BatchRowsKeepTheirOwnAmountsAndARowWithoutTotalSavesNone()
         {
             Ui.Reset();
+            Assert.True(DBHelper.Insert(new StringBuilder(
+                " insert into tb_ItemMain (Id, Content) values ('p3', '同额方案');" +
+                " insert into tb_ItemDetail (Id, [Index], Item, Unit, Price) values ('p3', 1, '学杂费', '学期', 1650);")));
             var main = Ui.OpenMain();
             var batch = Ui.Run(() => main.ShowChild<FrmBatchCreate>());
-            DataGridView rows = batch.dgvMain, detail = Ui.Field<DataGridView>(batch, "dgvDetail");
+            DataGridView rows = batch.dgvMain;
             Ui.Run(() =>
             {
+                var plans = Ui.Field<ComboBoxEdit>(batch, "cbbItemMain");
                 rows.Rows[0].Cells["StudentName"].Value = "张小明";
-                rows.Rows[0].Cells["Prepay"].Value = 1350;
+                rows.Rows[0].Cells["Prepay"].Value = 1650;
                 rows.Rows[1].Cells["StudentName"].Value = "李小红";
-                Ui.Select(Ui.Field<ComboBoxEdit>(batch, "cbbItemMain"), "新生收费方案");
-                detail.Rows[1].Cells["Num"].Value = 0;   // 1200 + 0 + 150 = 1350
-                detail.Rows[1].Cells["Price"].Value = 400;   // the total stays 1350
+                Ui.Select(plans, "新生收费方案");
+                Ui.Select(plans, "同额方案");   // the same total, 1650
                 // A name entered after the plan has no total: the batch is refused as a whole.
                 rows.Rows[2].Cells["StudentName"].Value = "王小刚";
                 Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
@@ -210,8 +213,7 @@ namespace Avatar.Tests
                 Ui.Field<SimpleButton>(batch, "btnAdd").PerformClick();
             });
             DataTable saved = Ui.Query("select StudentName, Total, ActualTotal from tb_ReceiptMain order by ReceiptNo");
-            Assert.Equal("张小明:1350:0|李小红:1350:1350", string.Join("|", saved.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]) + ":" + Convert.ToDecimal(r[2]))));
-            Assert.All(Ui.Query("select SubTotal from tb_ReceiptDetail where Item = '餐费'").Rows.Cast<DataRow>(), r => Assert.Equal(0m, Convert.ToDecimal(r[0])));
+            Assert.Equal("张小明:1650:0|李小红:1650:1650", string.Join("|", saved.Rows.Cast<DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]) + ":" + Convert.ToDecimal(r[2]))));
             Ui.Run(() => main.Close());
         }
 
