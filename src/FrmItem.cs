@@ -126,7 +126,7 @@ namespace Avatar
                 updateBuilder.Append(" and   Unit   ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Unit"].Value?.ToString()) + "'");
                 updateBuilder.Append(" and   Price  ='" + EscapeSql(this.dgvItemDetail.Rows[index].Cells["Price"].Value?.ToString()) + "'");
                 updateBuilder.Append(" and   Id     =@Id;");
-                // The grid's [Index] cell shows the stored value, which deletes read.
+                // The grid's [Index] cell takes the stored value too, since a delete reads it.
                 this.dgvItemDetail.Rows[index].Cells["Index"].Value = index;
             }
             // All rows are rewritten in one batch, so the whole visible order is saved after every
