@@ -68,7 +68,7 @@ namespace Avatar
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem12;
         private SpinEdit sePrice;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem16;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         public FrmItem()
         {
             this.InitializeComponent();
@@ -85,7 +85,7 @@ namespace Avatar
             this.dgvItemDetail.ColumnDisplayIndexChanged += new DataGridViewColumnEventHandler(this.dgvItemDetail_ColumnDisplayIndexChanged);
             this.dgvItemDetail.ColumnWidthChanged += new DataGridViewColumnEventHandler(this.dgvItemDetail_ColumnWidthChanged);
             this.dgvItemDetail.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.dgvItemDetail_RowPostPaint);
-            ReceiptHelper.InitTranslate((Form)this);
+            ReceiptHelper.InitTranslate(this);
         }
         private void InitItemMain()
         {
@@ -441,7 +441,7 @@ namespace Avatar
         }
         private void btnDeleteDetail_Click(object sender, EventArgs e)
         {
-            if (!MB.Ask(string.Format("即将删除 {0} 条数据！\n选【是】继续删除，选【否】取消操作", (object)this.dgvItemDetail.SelectedRows.Count)))
+            if (!MB.Ask(string.Format("即将删除 {0} 条数据！\n选【是】继续删除，选【否】取消操作", this.dgvItemDetail.SelectedRows.Count)))
                 return;
             this.stopwatch.Restart();
             if (!this.DeleteDetail())
@@ -527,7 +527,7 @@ namespace Avatar
         }
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             DevExpress.Utils.SuperToolTip superToolTip1 = new DevExpress.Utils.SuperToolTip();
             DevExpress.Utils.ToolTipTitleItem toolTipTitleItem1 = new DevExpress.Utils.ToolTipTitleItem();
             DevExpress.Utils.ToolTipItem toolTipItem1 = new DevExpress.Utils.ToolTipItem();
@@ -622,31 +622,31 @@ namespace Avatar
             this.sePrice.Properties.BeginInit();
             this.layoutControlItem16.BeginInit();
             this.SuspendLayout();
-            this.layoutControl1.Controls.Add((Control)this.sePrice);
-            this.layoutControl1.Controls.Add((Control)this.txtUnit);
-            this.layoutControl1.Controls.Add((Control)this.txtItem);
-            this.layoutControl1.Controls.Add((Control)this.txtItemMain);
-            this.layoutControl1.Controls.Add((Control)this.cbbItemMain);
-            this.layoutControl1.Controls.Add((Control)this.dgvItemDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnMoveDown);
-            this.layoutControl1.Controls.Add((Control)this.btnMoveUp);
-            this.layoutControl1.Controls.Add((Control)this.btnCopyMain);
-            this.layoutControl1.Controls.Add((Control)this.btnEditMain);
-            this.layoutControl1.Controls.Add((Control)this.btnAddMain);
-            this.layoutControl1.Controls.Add((Control)this.btnDeleteMain);
-            this.layoutControl1.Controls.Add((Control)this.btnSelectDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnRefreshDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnAddDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnEditDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnCleanDetail);
-            this.layoutControl1.Controls.Add((Control)this.btnDeleteDetail);
-            this.layoutControl1.Controls.Add((Control)this.lblMsg2);
-            this.layoutControl1.Controls.Add((Control)this.lblMsg1);
+            this.layoutControl1.Controls.Add(this.sePrice);
+            this.layoutControl1.Controls.Add(this.txtUnit);
+            this.layoutControl1.Controls.Add(this.txtItem);
+            this.layoutControl1.Controls.Add(this.txtItemMain);
+            this.layoutControl1.Controls.Add(this.cbbItemMain);
+            this.layoutControl1.Controls.Add(this.dgvItemDetail);
+            this.layoutControl1.Controls.Add(this.btnMoveDown);
+            this.layoutControl1.Controls.Add(this.btnMoveUp);
+            this.layoutControl1.Controls.Add(this.btnCopyMain);
+            this.layoutControl1.Controls.Add(this.btnEditMain);
+            this.layoutControl1.Controls.Add(this.btnAddMain);
+            this.layoutControl1.Controls.Add(this.btnDeleteMain);
+            this.layoutControl1.Controls.Add(this.btnSelectDetail);
+            this.layoutControl1.Controls.Add(this.btnRefreshDetail);
+            this.layoutControl1.Controls.Add(this.btnAddDetail);
+            this.layoutControl1.Controls.Add(this.btnEditDetail);
+            this.layoutControl1.Controls.Add(this.btnCleanDetail);
+            this.layoutControl1.Controls.Add(this.btnDeleteDetail);
+            this.layoutControl1.Controls.Add(this.lblMsg2);
+            this.layoutControl1.Controls.Add(this.lblMsg1);
             this.layoutControl1.Dock = DockStyle.Fill;
             this.layoutControl1.Location = new Point(0, 0);
             this.layoutControl1.Margin = new Padding(3, 2, 3, 2);
             this.layoutControl1.Name = "layoutControl1";
-            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle?(new Rectangle(732, 364, 812, 500));
+            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(732, 364, 812, 500);
             this.layoutControl1.Root = this.layoutControlGroup1;
             this.layoutControl1.Size = new Size(819, 474);
             this.layoutControl1.TabIndex = 1;
@@ -655,13 +655,13 @@ namespace Avatar
             this.txtUnit.Margin = new Padding(3, 2, 3, 2);
             this.txtUnit.Name = "txtUnit";
             this.txtUnit.Size = new Size(91, 20);
-            this.txtUnit.StyleController = (IStyleController)this.layoutControl1;
+            this.txtUnit.StyleController = this.layoutControl1;
             this.txtUnit.TabIndex = 58;
             this.txtItem.Location = new Point(277, 200);
             this.txtItem.Margin = new Padding(3, 2, 3, 2);
             this.txtItem.Name = "txtItem";
             this.txtItem.Size = new Size(129, 20);
-            this.txtItem.StyleController = (IStyleController)this.layoutControl1;
+            this.txtItem.StyleController = this.layoutControl1;
             this.txtItem.TabIndex = 57;
             this.txtItemMain.Location = new Point(75, 56);
             this.txtItemMain.Margin = new Padding(3, 2, 3, 2);
@@ -671,7 +671,7 @@ namespace Avatar
             this.txtItemMain.Properties.Appearance.BackColor = Color.White;
             this.txtItemMain.Properties.Appearance.Options.UseBackColor = true;
             this.txtItemMain.Size = new Size(306, 20);
-            this.txtItemMain.StyleController = (IStyleController)this.layoutControl1;
+            this.txtItemMain.StyleController = this.layoutControl1;
             this.txtItemMain.TabIndex = 56;
             this.cbbItemMain.Location = new Point(75, 200);
             this.cbbItemMain.Margin = new Padding(3, 2, 3, 2);
@@ -683,7 +683,7 @@ namespace Avatar
                 new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
             });
             this.cbbItemMain.Size = new Size(136, 20);
-            this.cbbItemMain.StyleController = (IStyleController)this.layoutControl1;
+            this.cbbItemMain.StyleController = this.layoutControl1;
             this.cbbItemMain.TabIndex = 55;
             this.cbbItemMain.SelectedIndexChanged += new EventHandler(this.cbbItemMain_SelectedIndexChanged);
             this.dgvItemDetail.AllowDrop = true;
@@ -704,7 +704,7 @@ namespace Avatar
             this.btnMoveDown.MinimumSize = new Size(86, 26);
             this.btnMoveDown.Name = "btnMoveDown";
             this.btnMoveDown.Size = new Size(86, 26);
-            this.btnMoveDown.StyleController = (IStyleController)this.layoutControl1;
+            this.btnMoveDown.StyleController = this.layoutControl1;
             this.btnMoveDown.TabIndex = 53;
             this.btnMoveDown.Text = "下移";
             this.btnMoveDown.Click += new EventHandler(this.btnMoveDown_Click);
@@ -715,7 +715,7 @@ namespace Avatar
             this.btnMoveUp.MinimumSize = new Size(86, 26);
             this.btnMoveUp.Name = "btnMoveUp";
             this.btnMoveUp.Size = new Size(86, 26);
-            this.btnMoveUp.StyleController = (IStyleController)this.layoutControl1;
+            this.btnMoveUp.StyleController = this.layoutControl1;
             this.btnMoveUp.TabIndex = 52;
             this.btnMoveUp.Text = "上移";
             this.btnMoveUp.Click += new EventHandler(this.btnMoveUp_Click);
@@ -728,12 +728,12 @@ namespace Avatar
             this.btnCopyMain.MinimumSize = new Size(86, 26);
             this.btnCopyMain.Name = "btnCopyMain";
             this.btnCopyMain.Size = new Size(86, 26);
-            this.btnCopyMain.StyleController = (IStyleController)this.layoutControl1;
+            this.btnCopyMain.StyleController = this.layoutControl1;
             toolTipTitleItem1.Text = "提示";
             toolTipItem1.LeftIndent = 6;
             toolTipItem1.Text = "复制收费方案，包括方案明细";
-            superToolTip1.Items.Add((DevExpress.Utils.BaseToolTipItem)toolTipTitleItem1);
-            superToolTip1.Items.Add((DevExpress.Utils.BaseToolTipItem)toolTipItem1);
+            superToolTip1.Items.Add(toolTipTitleItem1);
+            superToolTip1.Items.Add(toolTipItem1);
             this.btnCopyMain.SuperTip = superToolTip1;
             this.btnCopyMain.TabIndex = 46;
             this.btnCopyMain.Text = "复制方案";
@@ -745,7 +745,7 @@ namespace Avatar
             this.btnEditMain.MinimumSize = new Size(86, 26);
             this.btnEditMain.Name = "btnEditMain";
             this.btnEditMain.Size = new Size(86, 26);
-            this.btnEditMain.StyleController = (IStyleController)this.layoutControl1;
+            this.btnEditMain.StyleController = this.layoutControl1;
             this.btnEditMain.TabIndex = 44;
             this.btnEditMain.Text = "修改";
             this.btnEditMain.Click += new EventHandler(this.btnEditMain_Click);
@@ -756,7 +756,7 @@ namespace Avatar
             this.btnAddMain.MinimumSize = new Size(86, 26);
             this.btnAddMain.Name = "btnAddMain";
             this.btnAddMain.Size = new Size(86, 26);
-            this.btnAddMain.StyleController = (IStyleController)this.layoutControl1;
+            this.btnAddMain.StyleController = this.layoutControl1;
             this.btnAddMain.TabIndex = 43;
             this.btnAddMain.Text = "增加";
             this.btnAddMain.Click += new EventHandler(this.btnAddMain_Click);
@@ -767,7 +767,7 @@ namespace Avatar
             this.btnDeleteMain.MinimumSize = new Size(86, 26);
             this.btnDeleteMain.Name = "btnDeleteMain";
             this.btnDeleteMain.Size = new Size(86, 26);
-            this.btnDeleteMain.StyleController = (IStyleController)this.layoutControl1;
+            this.btnDeleteMain.StyleController = this.layoutControl1;
             this.btnDeleteMain.TabIndex = 42;
             this.btnDeleteMain.Text = "删除";
             this.btnDeleteMain.Click += new EventHandler(this.btnDeleteMain_Click);
@@ -778,7 +778,7 @@ namespace Avatar
             this.btnSelectDetail.MinimumSize = new Size(86, 26);
             this.btnSelectDetail.Name = "btnSelectDetail";
             this.btnSelectDetail.Size = new Size(86, 26);
-            this.btnSelectDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnSelectDetail.StyleController = this.layoutControl1;
             this.btnSelectDetail.TabIndex = 40;
             this.btnSelectDetail.Text = "全选";
             this.btnSelectDetail.Click += new EventHandler(this.btnSelect_Click);
@@ -789,7 +789,7 @@ namespace Avatar
             this.btnRefreshDetail.MinimumSize = new Size(86, 26);
             this.btnRefreshDetail.Name = "btnRefreshDetail";
             this.btnRefreshDetail.Size = new Size(86, 26);
-            this.btnRefreshDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnRefreshDetail.StyleController = this.layoutControl1;
             this.btnRefreshDetail.TabIndex = 19;
             this.btnRefreshDetail.Text = "刷新";
             this.btnRefreshDetail.Click += new EventHandler(this.btnRefreshDetail_Click);
@@ -800,7 +800,7 @@ namespace Avatar
             this.btnAddDetail.MinimumSize = new Size(86, 26);
             this.btnAddDetail.Name = "btnAddDetail";
             this.btnAddDetail.Size = new Size(86, 26);
-            this.btnAddDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnAddDetail.StyleController = this.layoutControl1;
             this.btnAddDetail.TabIndex = 17;
             this.btnAddDetail.Text = "增加";
             this.btnAddDetail.Click += new EventHandler(this.btnAddDetail_Click);
@@ -812,7 +812,7 @@ namespace Avatar
             this.btnEditDetail.MinimumSize = new Size(86, 26);
             this.btnEditDetail.Name = "btnEditDetail";
             this.btnEditDetail.Size = new Size(86, 26);
-            this.btnEditDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnEditDetail.StyleController = this.layoutControl1;
             this.btnEditDetail.TabIndex = 16;
             this.btnEditDetail.Text = "修改";
             this.btnEditDetail.Click += new EventHandler(this.btnEditDetail_Click);
@@ -823,7 +823,7 @@ namespace Avatar
             this.btnCleanDetail.MinimumSize = new Size(86, 26);
             this.btnCleanDetail.Name = "btnCleanDetail";
             this.btnCleanDetail.Size = new Size(86, 26);
-            this.btnCleanDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnCleanDetail.StyleController = this.layoutControl1;
             this.btnCleanDetail.TabIndex = 15;
             this.btnCleanDetail.Text = "清空";
             this.btnCleanDetail.Click += new EventHandler(this.btnCleanDetail_Click);
@@ -834,7 +834,7 @@ namespace Avatar
             this.btnDeleteDetail.MinimumSize = new Size(86, 26);
             this.btnDeleteDetail.Name = "btnDeleteDetail";
             this.btnDeleteDetail.Size = new Size(86, 26);
-            this.btnDeleteDetail.StyleController = (IStyleController)this.layoutControl1;
+            this.btnDeleteDetail.StyleController = this.layoutControl1;
             this.btnDeleteDetail.TabIndex = 14;
             this.btnDeleteDetail.Text = "删除";
             this.btnDeleteDetail.Click += new EventHandler(this.btnDeleteDetail_Click);
@@ -844,7 +844,7 @@ namespace Avatar
             this.lblMsg2.Margin = new Padding(3, 2, 3, 2);
             this.lblMsg2.Name = "lblMsg2";
             this.lblMsg2.Size = new Size(720, 14);
-            this.lblMsg2.StyleController = (IStyleController)this.layoutControl1;
+            this.lblMsg2.StyleController = this.layoutControl1;
             this.lblMsg2.TabIndex = 5;
             this.lblMsg1.Appearance.ForeColor = Color.Red;
             this.lblMsg1.Appearance.Options.UseForeColor = true;
@@ -852,14 +852,14 @@ namespace Avatar
             this.lblMsg1.Margin = new Padding(3, 2, 3, 2);
             this.lblMsg1.Name = "lblMsg1";
             this.lblMsg1.Size = new Size(720, 14);
-            this.lblMsg1.StyleController = (IStyleController)this.layoutControl1;
+            this.lblMsg1.StyleController = this.layoutControl1;
             this.lblMsg1.TabIndex = 5;
             this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
             this.layoutControlGroup1.GroupBordersVisible = false;
             this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[2]
             {
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlGroup3,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlGroup5
+                this.layoutControlGroup3,
+                this.layoutControlGroup5
             });
             this.layoutControlGroup1.Name = "Root";
             this.layoutControlGroup1.Size = new Size(819, 474);
@@ -868,19 +868,19 @@ namespace Avatar
             this.layoutControlGroup3.CustomizationFormText = "编辑收费方案";
             this.layoutControlGroup3.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[6]
             {
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem9,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem10,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem11,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem13,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.itemItemMain,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem12
+                this.layoutControlItem9,
+                this.layoutControlItem10,
+                this.layoutControlItem11,
+                this.layoutControlItem13,
+                this.itemItemMain,
+                this.layoutControlItem12
             });
             this.layoutControlGroup3.Location = new Point(0, 0);
             this.layoutControlGroup3.Name = "layoutControlGroup3";
             this.layoutControlGroup3.Size = new Size(801, 144);
             this.layoutControlGroup3.Spacing = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 8);
             this.layoutControlGroup3.Text = "编辑收费方案";
-            this.layoutControlItem9.Control = (Control)this.btnDeleteMain;
+            this.layoutControlItem9.Control = this.btnDeleteMain;
             this.layoutControlItem9.Location = new Point(94, 50);
             this.layoutControlItem9.Name = "layoutControlItem9";
             this.layoutControlItem9.Size = new Size(94, 34);
@@ -888,7 +888,7 @@ namespace Avatar
             this.layoutControlItem9.Text = "删除";
             this.layoutControlItem9.TextSize = new Size(0, 0);
             this.layoutControlItem9.TextVisible = false;
-            this.layoutControlItem10.Control = (Control)this.btnEditMain;
+            this.layoutControlItem10.Control = this.btnEditMain;
             this.layoutControlItem10.Location = new Point(188, 50);
             this.layoutControlItem10.Name = "layoutControlItem10";
             this.layoutControlItem10.Size = new Size(94, 34);
@@ -896,7 +896,7 @@ namespace Avatar
             this.layoutControlItem10.Text = "修改";
             this.layoutControlItem10.TextSize = new Size(0, 0);
             this.layoutControlItem10.TextVisible = false;
-            this.layoutControlItem11.Control = (Control)this.btnAddMain;
+            this.layoutControlItem11.Control = this.btnAddMain;
             this.layoutControlItem11.Location = new Point(282, 50);
             this.layoutControlItem11.Name = "layoutControlItem11";
             this.layoutControlItem11.Size = new Size(497, 34);
@@ -904,7 +904,7 @@ namespace Avatar
             this.layoutControlItem11.Text = "增加";
             this.layoutControlItem11.TextSize = new Size(0, 0);
             this.layoutControlItem11.TextVisible = false;
-            this.layoutControlItem13.Control = (Control)this.btnCopyMain;
+            this.layoutControlItem13.Control = this.btnCopyMain;
             this.layoutControlItem13.CustomizationFormText = "复制方案";
             this.layoutControlItem13.Location = new Point(0, 50);
             this.layoutControlItem13.Name = "layoutControlItem13";
@@ -913,7 +913,7 @@ namespace Avatar
             this.layoutControlItem13.Text = "复制";
             this.layoutControlItem13.TextSize = new Size(0, 0);
             this.layoutControlItem13.TextVisible = false;
-            this.itemItemMain.Control = (Control)this.txtItemMain;
+            this.itemItemMain.Control = this.txtItemMain;
             this.itemItemMain.CustomizationFormText = "收费方案";
             this.itemItemMain.Location = new Point(0, 0);
             this.itemItemMain.Name = "itemItemMain";
@@ -921,7 +921,7 @@ namespace Avatar
             this.itemItemMain.Spacing = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
             this.itemItemMain.Text = "收费方案";
             this.itemItemMain.TextSize = new Size(48, 14);
-            this.layoutControlItem12.Control = (Control)this.lblMsg1;
+            this.layoutControlItem12.Control = this.lblMsg1;
             this.layoutControlItem12.CustomizationFormText = "提示";
             this.layoutControlItem12.Location = new Point(0, 28);
             this.layoutControlItem12.Name = "layoutControlItem12";
@@ -933,26 +933,26 @@ namespace Avatar
             this.layoutControlGroup5.CaptionImageOptions.Image = (Image)componentResourceManager.GetObject("layoutControlGroup5.CaptionImageOptions.Image");
             this.layoutControlGroup5.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[14]
             {
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem2,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem1,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem5,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem27,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem6,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem4,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem3,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem7,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem8,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem14,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem15,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.itemItem,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem18,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem16
+                this.layoutControlItem2,
+                this.layoutControlItem1,
+                this.layoutControlItem5,
+                this.layoutControlItem27,
+                this.layoutControlItem6,
+                this.layoutControlItem4,
+                this.layoutControlItem3,
+                this.layoutControlItem7,
+                this.layoutControlItem8,
+                this.layoutControlItem14,
+                this.layoutControlItem15,
+                this.itemItem,
+                this.layoutControlItem18,
+                this.layoutControlItem16
             });
             this.layoutControlGroup5.Location = new Point(0, 144);
             this.layoutControlGroup5.Name = "layoutControlGroup5";
             this.layoutControlGroup5.Size = new Size(801, 314);
             this.layoutControlGroup5.Text = "编辑收费项目";
-            this.layoutControlItem2.Control = (Control)this.lblMsg2;
+            this.layoutControlItem2.Control = this.lblMsg2;
             this.layoutControlItem2.CustomizationFormText = "提示";
             this.layoutControlItem2.Location = new Point(0, 28);
             this.layoutControlItem2.Name = "layoutControlItem2";
@@ -961,7 +961,7 @@ namespace Avatar
             this.layoutControlItem2.Spacing = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
             this.layoutControlItem2.Text = "提示";
             this.layoutControlItem2.TextSize = new Size(48, 14);
-            this.layoutControlItem1.Control = (Control)this.btnRefreshDetail;
+            this.layoutControlItem1.Control = this.btnRefreshDetail;
             this.layoutControlItem1.Location = new Point(0, 50);
             this.layoutControlItem1.Name = "layoutControlItem1";
             this.layoutControlItem1.Size = new Size(94, 34);
@@ -969,7 +969,7 @@ namespace Avatar
             this.layoutControlItem1.Text = "刷新";
             this.layoutControlItem1.TextSize = new Size(0, 0);
             this.layoutControlItem1.TextVisible = false;
-            this.layoutControlItem5.Control = (Control)this.btnCleanDetail;
+            this.layoutControlItem5.Control = this.btnCleanDetail;
             this.layoutControlItem5.Location = new Point(282, 50);
             this.layoutControlItem5.Name = "layoutControlItem5";
             this.layoutControlItem5.Size = new Size(94, 34);
@@ -977,7 +977,7 @@ namespace Avatar
             this.layoutControlItem5.Text = "清空";
             this.layoutControlItem5.TextSize = new Size(0, 0);
             this.layoutControlItem5.TextVisible = false;
-            this.layoutControlItem27.Control = (Control)this.btnSelectDetail;
+            this.layoutControlItem27.Control = this.btnSelectDetail;
             this.layoutControlItem27.Location = new Point(376, 50);
             this.layoutControlItem27.Name = "layoutControlItem27";
             this.layoutControlItem27.Size = new Size(94, 34);
@@ -985,7 +985,7 @@ namespace Avatar
             this.layoutControlItem27.Text = "全选";
             this.layoutControlItem27.TextSize = new Size(0, 0);
             this.layoutControlItem27.TextVisible = false;
-            this.layoutControlItem6.Control = (Control)this.btnDeleteDetail;
+            this.layoutControlItem6.Control = this.btnDeleteDetail;
             this.layoutControlItem6.Location = new Point(470, 50);
             this.layoutControlItem6.Name = "layoutControlItem6";
             this.layoutControlItem6.Size = new Size(94, 34);
@@ -993,7 +993,7 @@ namespace Avatar
             this.layoutControlItem6.Text = "删除";
             this.layoutControlItem6.TextSize = new Size(0, 0);
             this.layoutControlItem6.TextVisible = false;
-            this.layoutControlItem4.Control = (Control)this.btnEditDetail;
+            this.layoutControlItem4.Control = this.btnEditDetail;
             this.layoutControlItem4.Location = new Point(564, 50);
             this.layoutControlItem4.Name = "layoutControlItem4";
             this.layoutControlItem4.Size = new Size(94, 34);
@@ -1001,7 +1001,7 @@ namespace Avatar
             this.layoutControlItem4.Text = "修改";
             this.layoutControlItem4.TextSize = new Size(0, 0);
             this.layoutControlItem4.TextVisible = false;
-            this.layoutControlItem3.Control = (Control)this.btnAddDetail;
+            this.layoutControlItem3.Control = this.btnAddDetail;
             this.layoutControlItem3.Location = new Point(658, 50);
             this.layoutControlItem3.Name = "layoutControlItem3";
             this.layoutControlItem3.Size = new Size(121, 34);
@@ -1009,14 +1009,14 @@ namespace Avatar
             this.layoutControlItem3.Text = "增加";
             this.layoutControlItem3.TextSize = new Size(0, 0);
             this.layoutControlItem3.TextVisible = false;
-            this.layoutControlItem7.Control = (Control)this.dgvItemDetail;
+            this.layoutControlItem7.Control = this.dgvItemDetail;
             this.layoutControlItem7.Location = new Point(0, 84);
             this.layoutControlItem7.Name = "layoutControlItem7";
             this.layoutControlItem7.Size = new Size(779, 176);
             this.layoutControlItem7.Text = "记录";
             this.layoutControlItem7.TextSize = new Size(0, 0);
             this.layoutControlItem7.TextVisible = false;
-            this.layoutControlItem8.Control = (Control)this.btnMoveUp;
+            this.layoutControlItem8.Control = this.btnMoveUp;
             this.layoutControlItem8.Location = new Point(94, 50);
             this.layoutControlItem8.Name = "layoutControlItem8";
             this.layoutControlItem8.Size = new Size(94, 34);
@@ -1024,7 +1024,7 @@ namespace Avatar
             this.layoutControlItem8.Text = "上移";
             this.layoutControlItem8.TextSize = new Size(0, 0);
             this.layoutControlItem8.TextVisible = false;
-            this.layoutControlItem14.Control = (Control)this.btnMoveDown;
+            this.layoutControlItem14.Control = this.btnMoveDown;
             this.layoutControlItem14.Location = new Point(188, 50);
             this.layoutControlItem14.Name = "layoutControlItem14";
             this.layoutControlItem14.Size = new Size(94, 34);
@@ -1032,21 +1032,21 @@ namespace Avatar
             this.layoutControlItem14.Text = "下移";
             this.layoutControlItem14.TextSize = new Size(0, 0);
             this.layoutControlItem14.TextVisible = false;
-            this.layoutControlItem15.Control = (Control)this.cbbItemMain;
+            this.layoutControlItem15.Control = this.cbbItemMain;
             this.layoutControlItem15.Location = new Point(0, 0);
             this.layoutControlItem15.Name = "layoutControlItem15";
             this.layoutControlItem15.Size = new Size(195, 28);
             this.layoutControlItem15.Spacing = new DevExpress.XtraLayout.Utils.Padding(2, 2, 2, 2);
             this.layoutControlItem15.Text = "收费方案";
             this.layoutControlItem15.TextSize = new Size(48, 14);
-            this.itemItem.Control = (Control)this.txtItem;
+            this.itemItem.Control = this.txtItem;
             this.itemItem.Location = new Point(195, 0);
             this.itemItem.Name = "itemItem";
             this.itemItem.Size = new Size(195, 28);
             this.itemItem.Spacing = new DevExpress.XtraLayout.Utils.Padding(9, 2, 2, 2);
             this.itemItem.Text = "收费项目";
             this.itemItem.TextSize = new Size(48, 14);
-            this.layoutControlItem18.Control = (Control)this.txtUnit;
+            this.layoutControlItem18.Control = this.txtUnit;
             this.layoutControlItem18.Location = new Point(390, 0);
             this.layoutControlItem18.Name = "layoutControlItem18";
             this.layoutControlItem18.Size = new Size(157, 28);
@@ -1058,14 +1058,14 @@ namespace Avatar
             this.barManager1.DockControls.Add(this.barDockControlBottom);
             this.barManager1.DockControls.Add(this.barDockControlLeft);
             this.barManager1.DockControls.Add(this.barDockControlRight);
-            this.barManager1.Form = (Control)this;
+            this.barManager1.Form = this;
             this.barManager1.Items.AddRange(new BarItem[5]
             {
                 this.barBtnCleanSelected,
                 this.barBtnCleanAll,
                 this.barBtnCopy,
                 this.barBtnAddRow,
-                (BarItem) this.barHeaderItem
+                this.barHeaderItem
             });
             this.barManager1.MaxItemId = 6;
             this.barDockControlTop.CausesValidation = false;
@@ -1113,11 +1113,11 @@ namespace Avatar
             this.barHeaderItem.Name = "barHeaderItem";
             this.pmHead.LinksPersistInfo.AddRange(new LinkPersistInfo[1]
             {
-                new LinkPersistInfo((BarItem) this.barHeaderItem)
+                new LinkPersistInfo(this.barHeaderItem)
             });
             this.pmHead.Manager = this.barManager1;
             this.pmHead.Name = "pmHead";
-            this.sePrice.EditValue = (object)new Decimal(new int[4]
+            this.sePrice.EditValue = new Decimal(new int[4]
             {
                 0,
                 0,
@@ -1125,16 +1125,16 @@ namespace Avatar
                 0
             });
             this.sePrice.Location = new Point(629, 200);
-            this.sePrice.MenuManager = (DevExpress.Utils.Menu.IDXMenuManager)this.barManager1;
+            this.sePrice.MenuManager = this.barManager1;
             this.sePrice.Name = "sePrice";
             this.sePrice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)
             });
             this.sePrice.Size = new Size(166, 20);
-            this.sePrice.StyleController = (IStyleController)this.layoutControl1;
+            this.sePrice.StyleController = this.layoutControl1;
             this.sePrice.TabIndex = 60;
-            this.layoutControlItem16.Control = (Control)this.sePrice;
+            this.layoutControlItem16.Control = this.sePrice;
             this.layoutControlItem16.Location = new Point(547, 0);
             this.layoutControlItem16.Name = "layoutControlItem16";
             this.layoutControlItem16.Size = new Size(232, 28);
@@ -1144,11 +1144,11 @@ namespace Avatar
             this.AutoScaleDimensions = new SizeF(7f, 14f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(819, 474);
-            this.Controls.Add((Control)this.layoutControl1);
-            this.Controls.Add((Control)this.barDockControlLeft);
-            this.Controls.Add((Control)this.barDockControlRight);
-            this.Controls.Add((Control)this.barDockControlBottom);
-            this.Controls.Add((Control)this.barDockControlTop);
+            this.Controls.Add(this.layoutControl1);
+            this.Controls.Add(this.barDockControlLeft);
+            this.Controls.Add(this.barDockControlRight);
+            this.Controls.Add(this.barDockControlBottom);
+            this.Controls.Add(this.barDockControlTop);
             this.Margin = new Padding(3, 2, 3, 2);
             this.Name = "FrmItem";
             this.Text = "收费方案";

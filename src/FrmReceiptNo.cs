@@ -22,7 +22,7 @@ namespace Avatar
         /// </summary>
         private int loadedCurrDay;
 
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private LabelControl lblPrefix;
         private TextEdit txtPrefix;
         private LabelControl lblNumLong;
@@ -64,7 +64,7 @@ namespace Avatar
             this.seCurrNum.TextChanged += new EventHandler(this.Setting_Changed);
             this.chkOverAgain.CheckedChanged += new EventHandler(this.Setting_Changed);
 
-            ReceiptHelper.InitTranslate((Form)this);
+            ReceiptHelper.InitTranslate(this);
         }
 
         /// <summary>
@@ -192,16 +192,16 @@ namespace Avatar
             this.AutoScaleDimensions = new SizeF(7f, 14f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(360, 260);
-            this.Controls.Add((Control)this.lblPrefix);
-            this.Controls.Add((Control)this.txtPrefix);
-            this.Controls.Add((Control)this.lblNumLong);
-            this.Controls.Add((Control)this.seNumLong);
-            this.Controls.Add((Control)this.chkOverAgain);
-            this.Controls.Add((Control)this.lblCurrNum);
-            this.Controls.Add((Control)this.seCurrNum);
-            this.Controls.Add((Control)this.lblNext);
-            this.Controls.Add((Control)this.lblNewReceiptNo);
-            this.Controls.Add((Control)this.btnSave);
+            this.Controls.Add(this.lblPrefix);
+            this.Controls.Add(this.txtPrefix);
+            this.Controls.Add(this.lblNumLong);
+            this.Controls.Add(this.seNumLong);
+            this.Controls.Add(this.chkOverAgain);
+            this.Controls.Add(this.lblCurrNum);
+            this.Controls.Add(this.seCurrNum);
+            this.Controls.Add(this.lblNext);
+            this.Controls.Add(this.lblNewReceiptNo);
+            this.Controls.Add(this.btnSave);
             this.Name = "FrmReceiptNo";
             this.Text = "单据编号设置";
             this.Load += new EventHandler(this.FrmReceiptNo_Load);
