@@ -73,7 +73,7 @@ namespace Avatar
         {
             this.InitializeComponent();
         }
-        private void FrmBaseData_Load(object sender, EventArgs e)
+        private void FrmItem_Load(object sender, EventArgs e)
         {
             CtrlHelper.SetLayoutControl(this.layoutControl1);
             this.InitItemMain();
@@ -1152,7 +1152,7 @@ namespace Avatar
             this.Margin = new Padding(3, 2, 3, 2);
             this.Name = "FrmItem";
             this.Text = "收费方案";
-            this.Load += new EventHandler(this.FrmBaseData_Load);
+            this.Load += new EventHandler(this.FrmItem_Load);
             this.layoutControl1.EndInit();
             this.layoutControl1.ResumeLayout(false);
             this.txtUnit.Properties.EndInit();
