@@ -1,3 +1,4 @@
+using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System;
@@ -79,22 +80,22 @@ namespace Avatar
             GcHelper.Setting(gcStat_Receipt, false);
 
             GcHelper.AddColumn(gvStat_ReceiptMain, "Id",                 "Id",            false);
-            GcHelper.AddColumn(gvStat_ReceiptMain, "Status",             "单据状态",      3);
+            GcHelper.AddColumn(gvStat_ReceiptMain, "Status",             "单据状态",      SummaryItemType.Count);
             GcHelper.AddColumn(gvStat_ReceiptMain, "ReceiptNo",          "单据编号",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "ReceiptDate",        "开单日期",      "yyyy-MM-dd HH:mm:ss");
             GcHelper.AddColumn(gvStat_ReceiptMain, "Grade",              "班级信息",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "StudentName",        "学生姓名",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "StudentPhone",       "联系方式",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "StudentAddress",     "通讯地址",      true);
-            GcHelper.AddColumn(gvStat_ReceiptMain, "Total",              "合计金额",      0);
-            GcHelper.AddColumn(gvStat_ReceiptMain, "Prepay",             "订金金额",      0); 
-            GcHelper.AddColumn(gvStat_ReceiptMain, "Refund",             "退费金额",      0);
+            GcHelper.AddColumn(gvStat_ReceiptMain, "Total",              "合计金额",      SummaryItemType.Sum);
+            GcHelper.AddColumn(gvStat_ReceiptMain, "Prepay",             "订金金额",      SummaryItemType.Sum); 
+            GcHelper.AddColumn(gvStat_ReceiptMain, "Refund",             "退费金额",      SummaryItemType.Sum);
             GcHelper.AddColumn(gvStat_ReceiptMain, "ActualTotal",        "实收金额",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "Term",               "收费学期",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "ChargeBegin",        "收费起始",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "ChargeEnd",          "收费结束",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "AbsencePrice",       "缺勤退价",      true);
-            GcHelper.AddColumn(gvStat_ReceiptMain, "AbsenceDays",        "缺勤天数",      0);
+            GcHelper.AddColumn(gvStat_ReceiptMain, "AbsenceDays",        "缺勤天数",      SummaryItemType.Sum);
             GcHelper.AddColumn(gvStat_ReceiptMain, "Paytype",            "收款方式",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "Payee",              "收款人员",      true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "Creator",            "创建人",        true);
@@ -110,12 +111,12 @@ namespace Avatar
             GcHelper.AddColumn(gvStat_ReceiptMain, "DataLastEditor",     "最后修改单据人", true);
             GcHelper.AddColumn(gvStat_ReceiptMain, "DataLastEditTime",   "最后修改单据时间", "yyyy-MM-dd HH:mm:ss");
 
-            GcHelper.AddColumn(gvStat_ReceiptDetail, "Index",     "序号",     3);
+            GcHelper.AddColumn(gvStat_ReceiptDetail, "Index",     "序号",     SummaryItemType.Count);
             GcHelper.AddColumn(gvStat_ReceiptDetail, "Item",      "收费项目", true);
             GcHelper.AddColumn(gvStat_ReceiptDetail, "Unit",      "单位",     true);
-            GcHelper.AddColumn(gvStat_ReceiptDetail, "Num",       "数量",     0);
+            GcHelper.AddColumn(gvStat_ReceiptDetail, "Num",       "数量",     SummaryItemType.Sum);
             GcHelper.AddColumn(gvStat_ReceiptDetail, "Price",     "单价",     true);
-            GcHelper.AddColumn(gvStat_ReceiptDetail, "SubTotal",  "金额",     0);
+            GcHelper.AddColumn(gvStat_ReceiptDetail, "SubTotal",  "金额",     SummaryItemType.Sum);
         }
         /// <summary>
         /// This view's columns come from both tables, which is why Stat_Detail joins back to the
@@ -125,7 +126,7 @@ namespace Avatar
         {
             GcHelper.Setting(gcStat_Detail, false);
             
-            GcHelper.AddColumn(gvStat_Detail, "Status",           "单据状态",     3);
+            GcHelper.AddColumn(gvStat_Detail, "Status",           "单据状态",     SummaryItemType.Count);
             GcHelper.AddColumn(gvStat_Detail, "ReceiptNo",        "单据编号",     true);
             GcHelper.AddColumn(gvStat_Detail, "ReceiptDate",      "开单日期",     "yyyy-MM-dd HH:mm:ss");
             GcHelper.AddColumn(gvStat_Detail, "Grade",            "班级信息",     true);
@@ -133,12 +134,12 @@ namespace Avatar
             GcHelper.AddColumn(gvStat_Detail, "StudentPhone",     "联系方式",     true);
             GcHelper.AddColumn(gvStat_Detail, "StudentAddress",   "通讯地址",     true);
             GcHelper.AddColumn(gvStat_Detail, "ForeColor",        "字体颜色",     false);
-            GcHelper.AddColumn(gvStat_Detail, "Index",            "序号",         3);
+            GcHelper.AddColumn(gvStat_Detail, "Index",            "序号",         SummaryItemType.Count);
             GcHelper.AddColumn(gvStat_Detail, "Item",             "收费项目",     true);
             GcHelper.AddColumn(gvStat_Detail, "Unit",             "单位",         true);
-            GcHelper.AddColumn(gvStat_Detail, "Num",              "数量",         0);
+            GcHelper.AddColumn(gvStat_Detail, "Num",              "数量",         SummaryItemType.Sum);
             GcHelper.AddColumn(gvStat_Detail, "Price",            "单价",         true);
-            GcHelper.AddColumn(gvStat_Detail, "SubTotal",         "金额",         0);
+            GcHelper.AddColumn(gvStat_Detail, "SubTotal",         "金额",         SummaryItemType.Sum);
         }
         /// <summary>
         /// SumNum and SumSubTotal must match the aliases in Stat_Sale.
@@ -147,11 +148,11 @@ namespace Avatar
         {
             GcHelper.Setting(gcStat_Sale, false);
 
-            GcHelper.AddColumn(gvStat_Sale, "Item",               "收费项目",    3);
+            GcHelper.AddColumn(gvStat_Sale, "Item",               "收费项目",    SummaryItemType.Count);
             GcHelper.AddColumn(gvStat_Sale, "Unit",               "单位",        true);
-            GcHelper.AddColumn(gvStat_Sale, "SumNum",             "数量",        0);
+            GcHelper.AddColumn(gvStat_Sale, "SumNum",             "数量",        SummaryItemType.Sum);
             GcHelper.AddColumn(gvStat_Sale, "Price",              "单价",        true);
-            GcHelper.AddColumn(gvStat_Sale, "SumSubTotal",        "金额",        0);
+            GcHelper.AddColumn(gvStat_Sale, "SumSubTotal",        "金额",        SummaryItemType.Sum);
         }
         #endregion
 
@@ -176,7 +177,7 @@ namespace Avatar
             // O'Neil becomes O''Neil. A null value becomes an empty literal.
             return (value ?? string.Empty).Replace("'", "''");
         }
-        private void Stat_Rectipt()
+        private void Stat_Receipt()
         {
             StringBuilder m_sb = new StringBuilder();
             m_sb.Append(" select * ");
@@ -281,7 +282,7 @@ namespace Avatar
             GetContent();
             // All three views are refreshed from the same filter state, so their totals stay
             // consistent with one another.
-            Stat_Rectipt();
+            Stat_Receipt();
             Stat_Detail();
             Stat_Sale();
         }

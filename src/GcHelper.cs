@@ -47,13 +47,13 @@ namespace Avatar
         }
 
         /// <summary>
-        /// Adds a shown column with a footer summary: 0 Sum, 3 Count (DevExpress SummaryItemType).
+        /// Adds a shown column with a footer summary, such as Sum or Count.
         /// </summary>
-        public static GridColumn AddColumn(GridView gv, string field, string caption, int summaryType)
+        public static GridColumn AddColumn(GridView gv, string field, string caption, SummaryItemType summaryType)
         {
             GridColumn column = AddColumn(gv, field, caption, true);
-            column.SummaryItem.SummaryType = (SummaryItemType)summaryType;
-            column.SummaryItem.DisplayFormat = summaryType == (int)SummaryItemType.Count ? "共{0}条" : "{0:0.##}";
+            column.SummaryItem.SummaryType = summaryType;
+            column.SummaryItem.DisplayFormat = summaryType == SummaryItemType.Count ? "共{0}条" : "{0:0.##}";
             return column;
         }
 
