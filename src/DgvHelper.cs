@@ -369,9 +369,8 @@ namespace Avatar
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
             foreach (DataGridViewColumn c in dgv.Columns) columns.Add(c);
             columns.Sort((x, y) => x.DisplayIndex.CompareTo(y.DisplayIndex));
-            foreach (DataGridViewColumn column in columns)
+            foreach (DataGridViewColumn col in columns)
             {
-                DataGridViewColumn col = column;
                 BarCheckItem item = new BarCheckItem();
                 item.Caption = col.HeaderText;
                 item.Checked = col.Visible;

@@ -55,8 +55,7 @@ namespace Avatar
             DgvHelper.InitColumn(dgvDetail);
 
             // The starting row count comes from the ini file and defaults to 20 when unset.
-            var rows = IniHelper.GetInt("Main", "MainRows", 20);
-            dgvMain.Rows.Add(rows);
+            dgvMain.Rows.Add(IniHelper.GetInt("Main", "MainRows", 20));
 
             btnOperation.MenuManager = barManager1;
             btnAdd_Preview.MenuManager = barManager1;
@@ -84,8 +83,7 @@ namespace Avatar
         {
             // pmTemplate gets its own BarManager, so Manager.Items holds only the template check
             // items. pmTemplate_ItemClick casts each of them to BarCheckItem and relies on this.
-            var barManager = new BarManager();
-            pmTemplate.Manager = barManager;
+            pmTemplate.Manager = new BarManager();
             pmTemplate.ItemLinks.Clear();
 
             var sql = new StringBuilder();
@@ -700,24 +698,21 @@ namespace Avatar
                 popupFilter = null;
                 if (cName == "Grade")
                 {
-                    var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
+                    (e.Control as TextBox).TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupStudent((sender1 as TextBox).Text);
                     });
                 }
                 if (cName == "Paytype")
                 {
-                    var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
+                    (e.Control as TextBox).TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupPaytype((sender1 as TextBox).Text);
                     });
                 }
                 if (cName == "Payee")
                 {
-                    var txtBox = e.Control as TextBox;
-                    txtBox.TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
+                    (e.Control as TextBox).TextChanged += popupFilter = new EventHandler((sender1, ee1) =>
                     {
                         InitPopupUser((sender1 as TextBox).Text);
                     });

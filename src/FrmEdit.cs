@@ -860,7 +860,7 @@ namespace Avatar
             fSQL.Clear();
             fSQL.Append(AddReceiptMain());//保存单据主信息
             fSQL.Append(AddReceiptDetail());//保存单据明细
-            fSQL.Append((ReceiptHelper.AddStudent()));//保存学生和家长
+            fSQL.Append(ReceiptHelper.AddStudent());//保存学生和家长
             // Main row, details and student are sent in a single Insert call, and its result
             // becomes the success flag the callers check.
             if (fSQL.Length > 0) ALLHelper.IsSaveSuccess = DBHelper.Insert(fSQL);
@@ -982,8 +982,7 @@ namespace Avatar
             // The menu gets its own BarManager, so its Items hold only the template entries added
             // below. The loop in pmTemplate_ItemClick depends on that to cast each item to
             // BarCheckItem.
-            DevExpress.XtraBars.BarManager barManager = new DevExpress.XtraBars.BarManager();
-            pmTemplate.Manager = barManager;
+            pmTemplate.Manager = new DevExpress.XtraBars.BarManager();
             // Clears old entries so calling this again does not duplicate templates.
             pmTemplate.ItemLinks.Clear();
 
