@@ -220,7 +220,7 @@ namespace Avatar.Tests
         }
     }
 
-    /// <summary>The double-clicks on FrmEdit's captions that issue 6 §4 joined.</summary>
+    /// <summary>The double-clicks on FrmEdit's captions: the date's timer and the fee plans.</summary>
     public class CaptionDoubleClickTests
     {
         [Fact]
