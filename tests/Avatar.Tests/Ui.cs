@@ -52,6 +52,15 @@ namespace Avatar.Tests
             thread.Start();
             ready.WaitOne();
             marshal = created;
+            // Mono once crashed in libgdiplus when the test domain's fonts were freed while this
+            // thread still drew: its forms are closed and the thread ended before the domain unloads.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+            {
+                marshal.Invoke(new Action(Application.ExitThread));
+                thread.Join(5000);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            };
         }
 
         /// <summary>
